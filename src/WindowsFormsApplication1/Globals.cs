@@ -16,7 +16,7 @@ using DcrWpf.domain;
 
 namespace WindowsFormsApplication1
 {
-    public   class Globals
+    public class Globals
     {       
         public static FileSave oldData = new FileSave();
       
@@ -55,9 +55,9 @@ namespace WindowsFormsApplication1
         public static domain. MsgAddress[] msgAddress_AR = new domain.MsgAddress[104];
 
         /// <summary>
-        /// Has forty slots, but valid and scan bits are only ever set for indices 0–34.
+        /// One slot per channel: 0–96 are the regular channels and 97 the common channel.
         /// </summary>
-        public static domain.ChannelAddress[] chancaleAddress_AR = new domain.ChannelAddress[40];
+        public static domain.ChannelAddress[] chancaleAddress_AR = new domain.ChannelAddress[98];
 
         public static domain.EnctyAddress[] enctyAddress1_AR = new domain.EnctyAddress[32];
 
@@ -90,18 +90,17 @@ namespace WindowsFormsApplication1
         public static List<domain.GroupContactsData> groupContactsDatasbak = new List<domain.GroupContactsData>();
 
         /// <summary>
-        /// Indices 0–34 hold the regular channels. convert1 refills only those, so index 35 is not
-        /// restored from channelDataExtends.
+        /// Indices 0–96 hold the regular channels and 97 the common channel.
         /// </summary>
-        public static domain.ChannelData[] channelDatas = new domain.ChannelData[36];
-        public static domain.ChannelData[] channelDatasbak = new domain.ChannelData[36];
+        public static domain.ChannelData[] channelDatas = new domain.ChannelData[98];
+        public static domain.ChannelData[] channelDatasbak = new domain.ChannelData[98];
 
         /// <summary>
-        /// Index 35 is the extra channel: convert gives it channelType1 and the name argument, and
+        /// Index 97 is the common channel: convert gives it channelType1 and the name argument, and
         /// init_ChannelAdd copies its settings into publicChannelData.
         /// </summary>
-        public static domain.ChannelDataExtend[] channelDataExtends = new domain.ChannelDataExtend[36];
-        public static domain.ChannelDataExtend[] channelDataExtendsbak = new domain.ChannelDataExtend[36];
+        public static domain.ChannelDataExtend[] channelDataExtends = new domain.ChannelDataExtend[98];
+        public static domain.ChannelDataExtend[] channelDataExtendsbak = new domain.ChannelDataExtend[98];
 
         public static List<domain.MsgData> msgDatas = new List<domain.MsgData>();
         public static List<domain.MsgData> msgDatasbak = new List<domain.MsgData>();
@@ -309,7 +308,7 @@ namespace WindowsFormsApplication1
                         // and slot 999 reads 9543805 with bit 128.
                         if (i % 8 == 0)
                             tem++;
-                        temp.VailidAddress = (uint)(9543680 + tem);
+                        temp.VailidAddress = (int)(9543680 + tem);
                         if (!"".Equals(Globals.contactsDatas[i].Id))
                         {
                              
@@ -344,7 +343,7 @@ namespace WindowsFormsApplication1
                     temp.startAddress = (uint)(9437184+i*64);
                     if (i % 8 == 0)
                             tem++;
-                    temp.VailidAddress = (uint)(9543680+tem);
+                    temp.VailidAddress = (int)(9543680+tem);
                     Globals.contactAddress_AR[i] = temp;
                     temp = null;
                 }
@@ -360,8 +359,8 @@ namespace WindowsFormsApplication1
         public static void copy()
         {
             int i = (int)0;
-            Array.Clear(Globals.channelDatasbak, 0, 35);
-            Array.Clear(Globals.channelDatasbak, 0, 35);
+            Array.Clear(Globals.channelDatasbak, 0, 98);
+            Array.Clear(Globals.channelDatasbak, 0, 98);
             Globals.groupContactsDatasbak.Clear();
             Globals.contactsDatasbak.Clear();
             Globals.msgDatasbak.Clear();
@@ -372,7 +371,7 @@ namespace WindowsFormsApplication1
                 i++;
             }
             i = 0;
-            // channelDataExtendsbak is not cleared first, but all 36 positions are overwritten
+            // channelDataExtendsbak is not cleared first, but all 98 positions are overwritten
             // here.
             foreach (domain.ChannelDataExtend channel in Globals.channelDataExtends)
             {
@@ -403,8 +402,8 @@ namespace WindowsFormsApplication1
         public static void copy1()
         {
             int i = (int)0;
-            Array.Clear(Globals.channelDatas, 0, 35);
-            Array.Clear(Globals.channelDatas, 0, 35);
+            Array.Clear(Globals.channelDatas, 0, 98);
+            Array.Clear(Globals.channelDatas, 0, 98);
             Globals.groupContactsDatas.Clear();
             Globals.contactsDatas.Clear();
             Globals.msgDatas.Clear();
@@ -476,7 +475,7 @@ namespace WindowsFormsApplication1
 
                     if (i % 8 == 0)
                         tem++;
-                    temp.VailidAddress = (uint)(10485760 + tem);
+                    temp.VailidAddress = (int)(10485760 + tem);
                     // The Count test lets a list shorter than 100 work: slots past its end are
                     // simply marked invalid.
                     if (Globals.msgDatas.Count > i && !"".Equals(Globals.msgDatas[i].Test))
@@ -504,17 +503,17 @@ namespace WindowsFormsApplication1
             // channelDataExtends through convert1, but only flag 1 sets valid and scan bits.
             if (flag == 0)
             {
-                Array.Clear(Globals.channelDatas, 0, 36);
-                Array.Clear(Globals.channelDataExtends, 0, 36);
+                Array.Clear(Globals.channelDatas, 0, 98);
+                Array.Clear(Globals.channelDataExtends, 0, 98);
             }
             else {
-                Array.Clear(Globals.channelDatas, 0, 36);
+                Array.Clear(Globals.channelDatas, 0, 98);
                 convert1();
             }
                        
-            Array.Clear(Globals.chancaleAddress_AR, 0, 40);
+            Array.Clear(Globals.chancaleAddress_AR, 0, 98);
             int tem = (int)0;
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < 98; i++)
             {
                 domain.ChannelAddress temp = new domain.ChannelAddress();
                 temp.startAddress = (uint)(8388608 + i * 64);
@@ -524,15 +523,14 @@ namespace WindowsFormsApplication1
                     tem++;
                 temp.flag = i;
 
-                temp.VailidAddress = (uint)(8396800 + tem);
-                // The scan flags sit five bytes above the valid flags. Slot 13 uses valid byte
-                // 8396801, scan byte 8396806 and bit 2^5 = 32.
-                temp.ScanAddress = (uint)(8396805 + tem);
+                temp.VailidAddress = (int)(8396800 + tem);
+                // The scan flags sit 16 bytes above the valid flags. Slot 13 uses valid byte
+                // 8396801, scan byte 8396817 and bit 2^5 = 32.
+                temp.ScanAddress = (int)(8396816 + tem);
                 if (flag == 1)
                 {
-                    // Slots 35–39 and null extensions get zero bits, so only the 35 regular
-                    // channels can be flagged.
-                    if (i < 35 && Globals.channelDataExtends[i] != null)
+                    // Null extensions get zero bits.
+                    if (Globals.channelDataExtends[i] != null)
                     {
                         if (Globals.channelDataExtends[i].Vailid == 1)
                         {
@@ -567,16 +565,16 @@ namespace WindowsFormsApplication1
             }
             // Fires for any positive flag. An empty emergency code becomes 0; any other text goes
             // through byte.Parse, which throws if it is not a number from 0 to 255.
-            if (flag > 0 && channelDataExtends[35] != null)
+            if (flag > 0 && channelDataExtends[97] != null)
             {
-                publicChannelData.Power = channelDataExtends[35].Power;
-                publicChannelData.Sel_cal = channelDataExtends[35].Sel_cal;
-                publicChannelData.U16_rxUcCode = channelDataExtends[35].U16_rxUcCode;
-                if ("".Equals(channelDataExtends[35].U8_emgCode))
+                publicChannelData.Power = channelDataExtends[97].Power;
+                publicChannelData.Sel_cal = channelDataExtends[97].Sel_cal;
+                publicChannelData.U16_rxUcCode = channelDataExtends[97].U16_rxUcCode;
+                if ("".Equals(channelDataExtends[97].U8_emgCode))
                     publicChannelData.ComEmgCode = 0;
                 else
-                    publicChannelData.ComEmgCode =byte.Parse(channelDataExtends[35].U8_emgCode);
-                publicChannelData.ComEncypt = channelDataExtends[35].encypt;
+                    publicChannelData.ComEmgCode =byte.Parse(channelDataExtends[97].U8_emgCode);
+                publicChannelData.ComEncypt = channelDataExtends[97].encypt;
             }
 
         }
@@ -631,8 +629,8 @@ namespace WindowsFormsApplication1
                 // 8658962 (16 higher) and bit 2^4 = 16.
                 if ((i % 8 == 0)  && (i != 0))
                     tem++;                
-                temp.VailidAddress = (uint)(8658944 + tem);
-                temp.ScanAddress = (uint)(8658960 + tem);
+                temp.VailidAddress = (int)(8658944 + tem);
+                temp.ScanAddress = (int)(8658960 + tem);
                 if (flag == 1)
                 {
                     // Slots beyond the extension list get zero valid and scan bits.
@@ -693,7 +691,7 @@ namespace WindowsFormsApplication1
                 // bit 2^1 = 2.
                 if (i % 8 == 0)
                     tem++;
-                temp.VailidAddress = (uint)(14684165 + tem);
+                temp.VailidAddress = (int)(14684165 + tem);
 
                 if (Globals.enctyDatas1.Count > i && !Globals.enctyDatas1[i].EmgData.Equals(""))
                 {
@@ -758,7 +756,7 @@ namespace WindowsFormsApplication1
                         // 10068000 and bit 2^1 = 2.
                         if (i % 8 == 0)
                             tem++;
-                        temp.VailidAddress = (uint)(10067968 + tem);
+                        temp.VailidAddress = (int)(10067968 + tem);
                         if (!"".Equals(Globals.groupContactsDatas[i].Id))
                         {
                             temp.isVialid = 1;
@@ -791,7 +789,7 @@ namespace WindowsFormsApplication1
                     temp.startAddress =(uint)( 9961472 + i * 64);
                     if (i % 8 == 0)
                         tem++;
-                    temp.VailidAddress = (uint)(10067968 + tem);
+                    temp.VailidAddress = (int)(10067968 + tem);
                     Globals.groupContactAddress_AR[i] = temp;
                     temp = null;
                 }
@@ -820,20 +818,20 @@ namespace WindowsFormsApplication1
 
 
         /// <summary>
-        /// Builds all 36 channelDataExtends entries from channelDatas. The Vailid and ScanVailid
+        /// Builds all 98 channelDataExtends entries from channelDatas. The Vailid and ScanVailid
         /// flags come from chancaleAddress_AR, so that table must already be built or a null slot
         /// throws.
         /// </summary>
         public static void convert(string channelType, string channelType1, string enctyType,string enctyType1, string name)
         {
             int i = 0;
-            while (i < 36)
+            while (i < 98)
             {
                 domain.ChannelDataExtend temp = new domain.ChannelDataExtend(); 
                 
-                // Index 35 gets channelType1 and, when it has data, the name argument. Indices
-                // 0–34 get channelType and keep their own names.
-                if(i >34)
+                // Index 97 gets channelType1 and, when it has data, the name argument. Indices
+                // 0–96 get channelType and keep their own names.
+                if(i >96)
                     temp.ChannelType = channelType1;
                 else
                     temp.ChannelType = channelType;
@@ -856,7 +854,7 @@ namespace WindowsFormsApplication1
                     temp.RxFreq = channelDatas[i].RxFreq;
                     temp.Sel_cal = channelDatas[i].Sel_cal;
                     temp.TxFreq = channelDatas[i].TxFreq;
-                    if(i <= 34)
+                    if(i <= 96)
                      temp.U_16Name = channelDatas[i].U_16Name;
                     else
                         temp.U_16Name = name;
@@ -883,14 +881,14 @@ namespace WindowsFormsApplication1
         }
 
         /// <summary>
-        /// Reverse of convert for indices 0–34 only. Null extensions leave the existing
+        /// Reverse of convert for all 98 indices. Null extensions leave the existing
         /// channelDatas slot untouched, which init_ChannelAdd has just cleared. Fewer fields come
         /// back than convert sends out.
         /// </summary>
         public static void convert1()
         {
             int i = 0;
-            while (i < 35)
+            while (i < 98)
             {
                 if (channelDataExtends[i] == null)
                 {

@@ -1,5 +1,5 @@
 using System;
-using WindowsFormsApplication1.domain.MyStrute;
+using static WindowsFormsApplication1.domain.MyStrute;
 
 namespace WindowsFormsApplication1.tools
 {

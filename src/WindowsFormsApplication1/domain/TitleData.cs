@@ -1,0 +1,12 @@
+using System;
+
+namespace WindowsFormsApplication1.domain
+{
+    /// <summary>
+    /// 电台返回的简要说明 (Title_Strue)
+    /// </summary>
+    [Serializable]
+    public class TitleData
+    {
+    }
+}

@@ -1,0 +1,74 @@
+using DcrWpf.domain;
+using DcrWpf.tools;
+using WindowsFormsApplication1;
+using WindowsFormsApplication1.domain;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class CodeplugFileTests
+{
+    static void NewCodeplug()
+    {
+        Globals.channelDataExtends = new ChannelDataExtend[98];
+        for (int i = 0; i < 98; i++)
+            Globals.channelDataExtends[i] = new ChannelDataExtend { ChannelType = "Conventional" };
+        Globals.contactsDatas = new List<ContactsData>();
+        Globals.groupContactsDatas = new List<GroupContactsData>();
+        Globals.msgDatas = new List<MsgData>();
+        Globals.enctyDatas1 = new List<EnctyData>();
+        Globals.receGroups = new List<ReceGroup>();
+        Globals.functionData = new FunctionData();
+        Globals.publicEncty = new PublicEncty();
+        Globals.publicChannelData = new PublicChannelData();
+    }
+
+    [Fact]
+    public void SavedCodeplugOpensWithTheEditedRecords()
+    {
+        string dir = Directory.CreateTempSubdirectory().FullName;
+        NewCodeplug();
+        Globals.channelDataExtends[3].U_16Name = "Base";
+        Globals.channelDataExtends[3].RxFreq = "438.50";
+        Globals.contactsDatas.Add(new ContactsData { Id = "1234", Name = "Ann" });
+        Globals.groupContactsDatas.Add(new GroupContactsData { Id = "77", Name = "Team" });
+        Globals.msgDatas.Add(new MsgData { Test = "Hello" });
+        Globals.enctyDatas1.Add(new EnctyData { EmgData = "4660", Name = "Key1" });
+        Globals.publicEncty.ComEncryptOn = 1;
+
+        AllFileSerial.saveToFile(dir, "plug.dat");
+        NewCodeplug();
+        Assert.True(AllFileSerial.loadFromFile(dir, "plug.dat", 1));
+
+        Assert.Equal("Base", Globals.channelDataExtends[3].U_16Name);
+        Assert.Equal("438.50", Globals.channelDataExtends[3].RxFreq);
+        Assert.Equal("Ann", Globals.contactsDatas[0].Name);
+        Assert.Equal("Team", Globals.groupContactsDatas[0].Name);
+        Assert.Equal("Hello", Globals.msgDatas[0].Test);
+        Assert.Equal("4660", Globals.enctyDatas1[0].EmgData);
+        Assert.Equal(1, Globals.publicEncty.ComEncryptOn);
+        Assert.Equal("255", Globals.channelDataExtends[14].U8_emgCode);
+        Assert.True(Globals.oldData.Equals(Globals.fileSave));
+    }
+
+    [Fact]
+    public void OpeningAMissingOrForeignFileFails()
+    {
+        string dir = Directory.CreateTempSubdirectory().FullName;
+        Assert.False(AllFileSerial.loadFromFile(dir, "none.dat", 1));
+        File.WriteAllText(dir + "\\" + "bad.dat", "not a codeplug");
+        Assert.False(AllFileSerial.loadFromFile(dir, "bad.dat", 1));
+    }
+
+    [Fact]
+    public void ConfigKeepsAValueAcrossAFreshRead()
+    {
+        Config.FilePath = Path.Combine(Directory.CreateTempSubdirectory().FullName, "DcrWpf.config");
+        Assert.Equal("", Config.getItem("comm"));
+        Config.SetConfigValue("comm", "COM3");
+        Config.SetConfigValue("currentLang", "ja_JP");
+        Config.SetConfigValue("comm", "COM4");
+        Assert.Equal("COM4", Config.getItem("comm"));
+        Assert.Equal("ja_JP", Config.getItem("currentLang"));
+    }
+}
