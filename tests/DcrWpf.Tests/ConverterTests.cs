@@ -1,0 +1,95 @@
+using DcrWpf.domain;
+using WindowsFormsApplication1;
+using WindowsFormsApplication1.domain;
+using WindowsFormsApplication1.tools;
+using Xunit;
+
+public class ConverterTests
+{
+    [Fact]
+    public void FunctionOptionsGoToTheRadioStructAndBack()
+    {
+        var a = new FunctionData { OwnId = "123456", OwnName = "Base", Beep = 1, Language = 1, KeyUps = 7 };
+        var b = new FunctionData { OwnId = "1234", OwnName = "Car", Beep = 0, Language = 0, KeyUps = 3 };
+
+        MyStrute.Function_Struct sa = FunctionStrus2Domain.convert1(a);
+        MyStrute.Function_Struct sb = FunctionStrus2Domain.convert1(b);
+        Assert.Equal(new byte[] { 0x12, 0x34, 0x56 }, sa.OwnId);
+        Assert.Equal(new byte[] { 0x00, 0x12, 0x34 }, sb.OwnId);
+
+        byte[] raw = BytesConverter.StructToBytes(sa);
+        FunctionData back = FunctionStrus2Domain.convert((MyStrute.Function_Struct)BytesConverter.BytesToStuct(raw, typeof(MyStrute.Function_Struct)));
+        Assert.Equal("123456", back.OwnId);
+        Assert.Equal("Base", back.OwnName);
+        Assert.Equal(1, back.Language);
+        Assert.Equal(7, back.KeyUps);
+        Assert.Equal("1234", FunctionStrus2Domain.convert(sb).OwnId);
+
+        Assert.False(a.Equals(b));
+        Assert.True(back.Equals(FunctionStrus2Domain.convert(sa)));
+    }
+
+    [Fact]
+    public void RadioPublicChannelAndEncryptionRecordsConvertBothWays()
+    {
+        var radio = RadioStrus2Domain.convert1(new RadioData { Freq = "438.5", Name = "Tower", nop = "" });
+        Assert.Equal(new byte[] { 0x04, 0x38, 0x50 }, radio.Freq);
+        RadioData r = RadioStrus2Domain.convert(radio);
+        Assert.Equal("438.5", r.Freq);
+        Assert.Equal("Tower", r.Name);
+
+        var ch = PublicChanneStrus2Domain.convert1(new PublicChannelData { Power = 1, U16_rxUcCode = 0x1234, ComEmgCode = 9 });
+        Assert.Equal(new byte[] { 0x34, 0x12 }, ch.U16_rxUcCode);
+        Assert.True(new PublicChannelData { Power = 1, U16_rxUcCode = 0x1234, ComEmgCode = 9 }.Equals(PublicChanneStrus2Domain.convert(ch)));
+
+        var enc = PublicEnctyStrus2Domain.convert1(new PublicEncty { ComEncryptOn = 1, SelEncryptValid1 = 513 });
+        Assert.Equal(new byte[] { 1, 2, 0, 0 }, enc.SelEncryptValid1);
+        Assert.Equal(513u, PublicEnctyStrus2Domain.convert(enc).SelEncryptValid1);
+
+        var find = GroupContactsDataFind_Struct2Domain.convert1(new GroupContactsDataFind { NumData = "12345", Addr = 2 });
+        Assert.Equal(new byte[] { 0x45, 0x23, 0x01, 0x00 }, find.NumData);
+    }
+
+    [Fact]
+    public void AddressTablesFollowTheRecordsTheyHold()
+    {
+        Globals.contactsDatas = new List<ContactsData>();
+        for (int i = 0; i < 1000; i++)
+            Globals.contactsDatas.Add(new ContactsData());
+        Globals.contactsDatas[9].Id = "501";
+        Globals.contactsDatas[10].Id = "502";
+        Globals.init_ContactAdd(1000);
+        Assert.Equal(0x900240u, Globals.contactAddress_AR[9].startAddress);
+        Assert.Equal(0x91A002, Globals.contactAddress_AR[9].VailidAddress);
+        Assert.Equal(0x02, Globals.contactAddress_AR[9].VailidAddressBit);
+        Assert.Equal(0x04, Globals.contactAddress_AR[10].VailidAddressBit);
+        Assert.Equal(0, Globals.contactAddress_AR[11].isVialid);
+        Assert.Equal(new[] { "501", "502" }, Globals.writeContactsDatas.Select(c => c.Id));
+        Globals.init_contactsDataFind();
+        Assert.Equal(1, Globals.contactsDataFinds[1].Addr);
+
+        Globals.channelDataExtends = new ChannelDataExtend[98];
+        for (int i = 0; i < 98; i++)
+            Globals.channelDataExtends[i] = new ChannelDataExtend { Vailid = 1, ScanVailid = (byte)(i == 17 ? 1 : 0), U_16Name = "CH" + i };
+        Globals.init_ChannelAdd(1);
+        Assert.Equal(0x800440u, Globals.chancaleAddress_AR[17].startAddress);
+        Assert.Equal(0x802002, Globals.chancaleAddress_AR[17].VailidAddress);
+        Assert.Equal(0x802012, Globals.chancaleAddress_AR[17].ScanAddress);
+        Assert.Equal(0x02, Globals.chancaleAddress_AR[17].ScanAddressBit);
+        Assert.Equal(0, Globals.chancaleAddress_AR[18].ScanAddressBit);
+        Assert.Equal("CH96", Globals.channelDatas[96].U_16Name);
+
+        Globals.enctyDatas1 = new List<EnctyData> { new EnctyData { EmgData = "1" }, new EnctyData() };
+        for (int i = 2; i < 10; i++)
+            Globals.enctyDatas1.Add(new EnctyData { EmgData = i == 9 ? "9" : "" });
+        Globals.init_EnctyAdd1(1);
+        Globals.init_publicEncty();
+        Assert.Equal(513u, Globals.publicEncty.SelEncryptValid1);
+
+        Globals.msgDatas = new List<MsgData> { new MsgData(), new MsgData { Test = "Hi" } };
+        Globals.init_MsgAdd(1);
+        Assert.Equal(0xa00900u, Globals.msgAddress_AR[1].startAddress);
+        Assert.Equal(0x02, Globals.msgAddress_AR[1].VailidAddressBit);
+        Assert.Equal(0, Globals.msgAddress_AR[0].isVialid);
+    }
+}
