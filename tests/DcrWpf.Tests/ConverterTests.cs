@@ -51,6 +51,31 @@ public class ConverterTests
     }
 
     [Fact]
+    public void RadioMemoryRecordsReadBackAsTheyWereWritten()
+    {
+        var ch = new ChannelData { RxFreq = "438.12500", TxFreq = "", Power = 2, Sel_cal = 3, com = 1, U8_ovie = 1, U8_emgCode = "7", U16_rxUcCode = 513, U_16Name = "Base" };
+        byte[] raw = BytesConverter.StructToBytes(ChanneStrus2Domain.convert1(ch, 0));
+        Assert.Equal(64, raw.Length);
+        Assert.Equal(new byte[] { 0x43, 0x81, 0x25, 0x00 }, raw.Take(4));
+        ChannelData back = ChanneStrus2Domain.convert((MyStrute.Channel_Strue)BytesConverter.BytesToStuct(raw, typeof(MyStrute.Channel_Strue)));
+        Assert.Equal(new object[] { "438.12500", "", (byte)2, (byte)3, (byte)1, (byte)0, (byte)1, "7", (short)513, "Base" },
+            new object[] { back.RxFreq, back.TxFreq, back.Power, back.Sel_cal, back.com, back.encypt, back.U8_ovie, back.U8_emgCode, back.U16_rxUcCode, back.U_16Name });
+
+        var contact = Contacts_Struct2Domain.convert(Contacts_Struct2Domain.convert1(new ContactsData { Attr = 1, Id = "12345", UcCode = "9", Name = "Ann" }));
+        Assert.True(new ContactsData { Attr = 1, Id = "12345", UcCode = "9", Name = "Ann" }.Equals(contact));
+        var group = GroupContacts_Struct2Domain.convert(GroupContacts_Struct2Domain.convert1(new GroupContactsData { Id = "77", Name = "Team" }));
+        Assert.Equal(("77", "Team"), (group.Id, group.Name));
+
+        var find = ContactsDataFind_Struct2Domain.convert1(new ContactsDataFind { NumData = "12345", Addr = 4 });
+        Assert.Equal(new byte[] { 0x45, 0x23, 0x01, 0x00 }, find.NumData);
+        Assert.Equal("12345", ContactsDataFind_Struct2Domain.convert(find).NumData);
+
+        Assert.Equal("Hello", MsgStrus2Domain.convert(MsgStrus2Domain.convert1(new MsgData { Test = "Hello" })).Test);
+        var key = EncryptionStrus2Domain.convert(EncryptionStrus2Domain.convert1(new EnctyData { EmgData = "4660", Name = "Key1" }));
+        Assert.Equal(("4660", "Key1"), (key.EmgData, key.Name));
+    }
+
+    [Fact]
     public void AddressTablesFollowTheRecordsTheyHold()
     {
         Globals.contactsDatas = new List<ContactsData>();

@@ -8,5 +8,10 @@ namespace WindowsFormsApplication1.domain
     [Serializable]
     public class TitleData
     {
+        public string MachineType { get; set; }
+
+        public byte FreqInfo { get; set; }
+
+        public string VersionInfo { get; set; }
     }
 }
