@@ -1,0 +1,26 @@
+using System.Windows;
+
+namespace DcrWpf
+{
+    /// <summary>
+    /// 读写电台时的进度窗口
+    /// </summary>
+    public partial class process : Window
+    {
+        public process()
+        {
+            InitializeComponent();
+        }
+
+        public void updateGressBar(int value)
+        {
+            progressBar1.Value = value;
+            textBlock1.Text = value + "%";
+        }
+
+        public void closeGressBar()
+        {
+            Close();
+        }
+    }
+}
