@@ -10,7 +10,7 @@ using MessageBox = System.Windows.MessageBox;
 using DcrWpf.domain;
 using DcrWpf.tools;
 using WindowsFormsApplication1.domain;
-using WindowsFormsApplication1.domain.migrate;
+
 using Config = DcrWpf.tools.Config;
 
 namespace DcrWpf {
