@@ -21,7 +21,7 @@ namespace DcrWpf
 
         public void init_Lang()
         {
-            WpfApplication.LoadLang(this);
+            WpfApplication.LoadLang(Resources);
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)

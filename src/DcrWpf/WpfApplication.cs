@@ -19,9 +19,9 @@ namespace DcrWpf
         }
 
         /// <summary>
-        /// 按 Config 的 currentLang 加载 lang\*.xaml (默认 ja_JP) 到窗口的资源
+        /// 按 Config 的 currentLang 加载 lang\*.xaml (默认 ja_JP) 到窗口或程序的资源
         /// </summary>
-        public static void LoadLang(FrameworkElement window)
+        public static void LoadLang(ResourceDictionary resources)
         {
             string lang = Config.getItem("currentLang");
             if ("".Equals(lang.Trim()))
@@ -29,8 +29,8 @@ namespace DcrWpf
                 lang = "ja_JP";
             }
             ResourceDictionary langRd = Application.LoadComponent(new Uri(@"lang\" + lang + ".xaml", UriKind.Relative)) as ResourceDictionary;
-            window.Resources.MergedDictionaries.Clear();
-            window.Resources.MergedDictionaries.Add(langRd);
+            resources.MergedDictionaries.Clear();
+            resources.MergedDictionaries.Add(langRd);
         }
     }
 }
