@@ -1292,5 +1292,9 @@ namespace DcrWpf {
         private void comboBox34_SelectionChanged(object sender, SelectionChangedEventArgs e) {
 
         }
+
+        private void comboBox70_SelectionChanged(object sender, SelectionChangedEventArgs e) {
+
+        }
     }
 }
