@@ -52,6 +52,25 @@ public class CodeplugFileTests
     }
 
     [Fact]
+    public void NewReplacesTheCodeplugWithTheShippedEmptyOne()
+    {
+        string dir = Directory.CreateTempSubdirectory().FullName;
+        NewCodeplug();
+        Globals.channelDataExtends[3].U_16Name = "Base";
+        Globals.contactsDatas.Add(new ContactsData { Id = "1234", Name = "Ann" });
+        Globals.functionData.Beep = 1;
+
+        File.Copy(Path.Combine(AppContext.BaseDirectory, "init", "init-data.dat"), dir + "\\" + "Dcr-data.dat", true);
+        Assert.True(AllFileSerial.loadFromFile(dir, "", 0));
+
+        Assert.Equal(98, Globals.channelDataExtends.Length);
+        Assert.Equal("", Globals.channelDataExtends[3].U_16Name);
+        Assert.Empty(Globals.contactsDatas);
+        Assert.Equal(0, Globals.functionData.Beep);
+        Assert.NotNull(Globals.publicEncty);
+    }
+
+    [Fact]
     public void OpeningAMissingOrForeignFileFails()
     {
         string dir = Directory.CreateTempSubdirectory().FullName;

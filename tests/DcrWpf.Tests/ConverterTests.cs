@@ -93,6 +93,7 @@ public class ConverterTests
         Globals.init_contactsDataFind();
         Assert.Equal(1, Globals.contactsDataFinds[1].Addr);
 
+        Globals.publicChannelData = new PublicChannelData();
         Globals.channelDataExtends = new ChannelDataExtend[98];
         for (int i = 0; i < 98; i++)
             Globals.channelDataExtends[i] = new ChannelDataExtend { Vailid = 1, ScanVailid = (byte)(i == 17 ? 1 : 0), U_16Name = "CH" + i };
