@@ -1243,6 +1243,7 @@ namespace DcrWpf
                         loadData();
                         grid1.ItemsSource = null;
                         grid1.ItemsSource = Globals.channelDataExtends;
+                        timerSend_Elapsed1(timerSend1, EventArgs.Empty);
                     }
 
                 }
@@ -1510,7 +1511,7 @@ namespace DcrWpf
                     return;
                 if (buffer.Count == 0) return;
                 byte[] cc = buffer.ToArray();
-                if (cc[n - 1] == 6)
+                if (cc[cc.Length - 1] == 6)
                 {
                     found = true;
                     times = 0;
@@ -1977,7 +1978,6 @@ namespace DcrWpf
                     bs.AddRange(_bodychannelInfo11.data);
                     if (_bodychannelInfo11.crc == BytesConverter.SumCheck(bs.ToArray()))
                     {
-                        startAddress++;
                         readChannelCount++;
                         index++;
                         MyStrute.ContactsDataFind_Struct _channelData = (MyStrute.ContactsDataFind_Struct)BytesConverter.BytesToStuct(_bodychannelInfo11.data, typeof(MyStrute.ContactsDataFind_Struct));
@@ -2276,7 +2276,7 @@ namespace DcrWpf
                 while (buffer.Count > 0)
                 {
                     byte[] cc = buffer.ToArray();
-                    if (cc[n - 1] == 6)
+                    if (cc[cc.Length - 1] == 6)
                     {
                         found = true;
                         times = 0;
@@ -2336,6 +2336,7 @@ namespace DcrWpf
                                 writeData_byTimer(writeData16(startAddress, member_bytes, 16));
                                 return;
                             }
+                            continue;
                         }
                         else
                         {
