@@ -866,8 +866,9 @@ namespace WindowsFormsApplication1
                     temp.U8_nop2 = channelDatas[i].U8_nop2;
                     temp.U8_ovie = channelDatas[i].U8_ovie;
                     temp.Wm_Nop = channelDatas[i].Wm_Nop;
-                    temp.Vailid = (byte)chancaleAddress_AR[i].isVialid;
-                    temp.ScanVailid = (byte)chancaleAddress_AR[i].isScanVailid;
+                    // readRadio has sorted chancaleAddress_AR, so the channel's slot is found by its flag.
+                    temp.Vailid = (byte)chancaleAddress_AR.First(a => a.flag == i).isVialid;
+                    temp.ScanVailid = (byte)chancaleAddress_AR.First(a => a.flag == i).isScanVailid;
                     Globals.channelDataExtends[i] = temp;
                 }
 

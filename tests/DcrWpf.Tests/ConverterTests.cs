@@ -118,4 +118,19 @@ public class ConverterTests
         Assert.Equal(0x02, Globals.msgAddress_AR[1].VailidAddressBit);
         Assert.Equal(0, Globals.msgAddress_AR[0].isVialid);
     }
+
+    [Fact]
+    public void ChannelsReadFromTheRadioKeepTheirOwnValidAndScanFlags()
+    {
+        Globals.init_ChannelAdd(0);
+        Globals.chancaleAddress_AR[3].isVialid = 1;
+        Globals.chancaleAddress_AR[3].isScanVailid = 1;
+        Globals.chancaleAddress_AR[40].isVialid = 1;
+        Array.Sort(Globals.chancaleAddress_AR); // as readRadio does before it reads the channels
+        for (int i = 0; i < 98; i++)
+            Globals.channelDatas[i] = new ChannelData { U8_emgCode = "0" };
+        Globals.convert("normal", "common", "e", "e1", "n");
+        Assert.Equal(new[] { 3, 40 }, Enumerable.Range(0, 98).Where(i => Globals.channelDataExtends[i].Vailid == 1));
+        Assert.Equal(new[] { 3 }, Enumerable.Range(0, 98).Where(i => Globals.channelDataExtends[i].ScanVailid == 1));
+    }
 }

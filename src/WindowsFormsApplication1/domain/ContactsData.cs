@@ -10,6 +10,8 @@ namespace WindowsFormsApplication1.domain
     {
         public ContactsData()
         {
+            // 0x21: the blank entry, which AttrSource shows empty
+            Attr = 0x21;
             Id = "";
             Name = "";
             UcCode = "";

@@ -10,6 +10,8 @@ namespace WindowsFormsApplication1.domain
     {
         public GroupContactsData()
         {
+            // 0x21: the blank entry (AttrSource shows it empty; writeRadio stops at the first group holding it)
+            Attr = 0x21;
             Id = "";
             Name = "";
             UcCode = "";
