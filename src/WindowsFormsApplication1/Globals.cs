@@ -49,8 +49,8 @@ namespace WindowsFormsApplication1
         public static domain.ContactAddress[] contactAddress_AR = new domain.ContactAddress[1024];
 
         /// <summary>
-        /// init_MsgAdd gives addresses only to slots 0–99; slots 100–103 keep zero bits and no
-        /// address.
+        /// init_MsgAdd gives valid bits only to slots 0–99; slots 100–103 keep zero bits and
+        /// addresses past the last message.
         /// </summary>
         public static domain. MsgAddress[] msgAddress_AR = new domain.MsgAddress[104];
 
@@ -459,6 +459,8 @@ namespace WindowsFormsApplication1
                 if (i > 99)
                 {
                     domain.MsgAddress temp = new domain.MsgAddress();
+                    // Past the last message, so that sorting leaves slot 0 first when none is valid.
+                    temp.startAddress = (uint)(10487808 + i * 256);
                     temp.VailidAddressBit = 0;
                     temp.isVialid = 0;
 

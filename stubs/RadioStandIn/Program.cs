@@ -16,6 +16,7 @@ string image = args.Length > 1 ? args[1] : null;
 Radio radio = image != null && File.Exists(image) ? Radio.Load(image) : new Radio();
 using SerialPort port = new SerialPort(args[0], 9600, Parity.None, 8, StopBits.One);
 port.Open();
+port.DiscardInBuffer();
 Console.WriteLine("radio stand-in on " + args[0]);
 byte[] data = new byte[256];
 while (true)

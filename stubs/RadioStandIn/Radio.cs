@@ -8,6 +8,7 @@
  *   WriteCmd16 0x57 address[4] 0x10 data[16] crc 0x06 -> stores data, 0x06; a wrong crc gets 0x0A
  *   "END" (Globals.commSendEnd)       -> no answer; the session ends
  * Addresses are big-endian; crc is the byte sum of address, length and data (BytesConverter.SumCheck).
+ * A read or write with an address outside the image is taken for noise and not answered.
  */
 using System.Text;
 
@@ -81,6 +82,7 @@ namespace RadioStandIn
                 case 0x52:
                     {
                         if (cmd.Length < 6) return 0;
+                        if (!InMemory(cmd)) return 1;
                         int length = cmd[5];
                         byte[] body = new byte[5 + length];
                         Array.Copy(cmd, 1, body, 0, 5);
@@ -94,6 +96,7 @@ namespace RadioStandIn
                 case 0x57:
                     {
                         if (cmd.Length < 6 || cmd.Length < 8 + cmd[5]) return 0;
+                        if (!InMemory(cmd)) return 1;
                         int length = cmd[5];
                         byte[] body = cmd.Skip(1).Take(5 + length).ToArray();
                         bool ok = Sum(body, body.Length) == cmd[6 + length];
@@ -110,6 +113,13 @@ namespace RadioStandIn
                 default:
                     return 1;
             }
+        }
+
+        /// <summary>A read or write outside the memory is noise: its first byte is dropped, unanswered.</summary>
+        private bool InMemory(byte[] cmd)
+        {
+            long offset = (long)(uint)(cmd[1] << 24 | cmd[2] << 16 | cmd[3] << 8 | cmd[4]) - BaseAddress;
+            return offset >= 0 && offset + cmd[5] <= Memory.Length;
         }
 
         private static int Offset(byte[] cmd)

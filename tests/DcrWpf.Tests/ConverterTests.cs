@@ -117,6 +117,10 @@ public class ConverterTests
         Assert.Equal(0xa00900u, Globals.msgAddress_AR[1].startAddress);
         Assert.Equal(0x02, Globals.msgAddress_AR[1].VailidAddressBit);
         Assert.Equal(0, Globals.msgAddress_AR[0].isVialid);
+        Globals.msgDatas = new List<MsgData>();
+        Globals.init_MsgAdd(1);
+        Array.Sort(Globals.msgAddress_AR); // as readRadio does: with no message, it reads slot 0 first
+        Assert.Equal(0xa00800u, Globals.msgAddress_AR[0].startAddress);
     }
 
     [Fact]
