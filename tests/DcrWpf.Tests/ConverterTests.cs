@@ -9,7 +9,7 @@ public class ConverterTests
     [Fact]
     public void FunctionOptionsGoToTheRadioStructAndBack()
     {
-        var a = new FunctionData { OwnId = "123456", OwnName = "Base", Beep = 1, Language = 1, KeyUps = 7 };
+        var a = new FunctionData { OwnId = "123456", OwnName = "Base", Beep = 1, Language = 1, KeyUps = 7, FmState = 1, FmRadioChan = 6, KeyHoldFunc = 3 };
         var b = new FunctionData { OwnId = "1234", OwnName = "Car", Beep = 0, Language = 0, KeyUps = 3 };
 
         MyStrute.Function_Struct sa = FunctionStrus2Domain.convert1(a);
@@ -23,6 +23,7 @@ public class ConverterTests
         Assert.Equal("Base", back.OwnName);
         Assert.Equal(1, back.Language);
         Assert.Equal(7, back.KeyUps);
+        Assert.Equal(((byte)1, (byte)6, (byte)3), (back.FmState, back.FmRadioChan, back.KeyHoldFunc));
         Assert.Equal("1234", FunctionStrus2Domain.convert(sb).OwnId);
 
         Assert.False(a.Equals(b));
@@ -48,6 +49,7 @@ public class ConverterTests
 
         var find = GroupContactsDataFind_Struct2Domain.convert1(new GroupContactsDataFind { NumData = "12345", Addr = 2 });
         Assert.Equal(new byte[] { 0x45, 0x23, 0x01, 0x00 }, find.NumData);
+        Assert.Equal(new byte[] { 0x42, 0, 0, 0 }, GroupContactsDataFind_Struct2Domain.convert1(new GroupContactsDataFind { NumData = "42" }).NumData);
     }
 
     [Fact]

@@ -19,7 +19,7 @@ namespace WindowsFormsApplication1.tools
             data.DirectChan = strute_Data.DirectChan;
             data.EmgMic = strute_Data.EmgMic;
             data.FmRadioChan = strute_Data.FmRadioChan;
-            data.FmState = strute_Data.FmRadioChan;
+            data.FmState = strute_Data.FmState;
             data.HoldSwitch = strute_Data.HoldSwitch;
             data.InMic = strute_Data.InMic;
             data.KeyBackd = strute_Data.KeyBackd;
@@ -135,7 +135,7 @@ namespace WindowsFormsApplication1.tools
             data.DirectChan = strute_Data.DirectChan;
             data.EmgMic = strute_Data.EmgMic;
             data.FmRadioChan = strute_Data.FmRadioChan;
-            data.FmState = strute_Data.FmRadioChan;
+            data.FmState = strute_Data.FmState;
             data.HoldSwitch = strute_Data.HoldSwitch;
             data.InMic = strute_Data.InMic;
             data.KeyBackd = strute_Data.KeyBackd;
@@ -144,6 +144,7 @@ namespace WindowsFormsApplication1.tools
             data.KeyDnd = strute_Data.KeyDnd;
             data.KeyDnl = strute_Data.KeyDnl;
             data.KeyDns = strute_Data.KeyDns;
+            data.KeyHoldFunc = strute_Data.KeyHoldFunc;
             data.KeyLock = strute_Data.KeyLock;
             data.KeyMenud = strute_Data.KeyMenud;
             data.KeyMenul = strute_Data.KeyMenul;

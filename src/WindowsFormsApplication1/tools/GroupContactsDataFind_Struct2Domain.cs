@@ -56,7 +56,7 @@ namespace WindowsFormsApplication1.tools
             {
                 id[2] = 0;
                 id[1] = 0;
-                id[0] = Convert.ToByte(strute_Data.NumData, 10);
+                id[0] = Convert.ToByte(strute_Data.NumData, 16);
             }
 
             domain_Data.NumData = id;
