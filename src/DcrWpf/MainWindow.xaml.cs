@@ -1349,9 +1349,12 @@ namespace DcrWpf
             timerSend1.Enabled = false;
             if (!isProgram)
             {
-                loadData();
-                grid1.ItemsSource = null;
-                grid1.ItemsSource = Globals.channelDataExtends;
+                grid1.Dispatcher.Invoke(new Action(() =>
+                {
+                    loadData();
+                    grid1.ItemsSource = null;
+                    grid1.ItemsSource = Globals.channelDataExtends;
+                }));
                 if (pro != null)
                     pro.closeGressBar();
                 Listening = false;
@@ -1403,9 +1406,12 @@ namespace DcrWpf
                     isEnd = true;
                     times = 0;
 
-                    loadData();
-                    grid1.ItemsSource = null;
-                    grid1.ItemsSource = Globals.channelDataExtends;
+                    grid1.Dispatcher.Invoke(new Action(() =>
+                    {
+                        loadData();
+                        grid1.ItemsSource = null;
+                        grid1.ItemsSource = Globals.channelDataExtends;
+                    }));
                     if (pro != null)
                         pro.closeGressBar();
                     Listening = false;
@@ -1468,9 +1474,12 @@ namespace DcrWpf
                     if (pro != null)
                         pro.closeGressBar();
                     // 重载以前数据
-                    loadData();
-                    grid1.ItemsSource = null;
-                    grid1.ItemsSource = Globals.channelDataExtends;
+                    grid1.Dispatcher.Invoke(new Action(() =>
+                    {
+                        loadData();
+                        grid1.ItemsSource = null;
+                        grid1.ItemsSource = Globals.channelDataExtends;
+                    }));
 
                     if (SpCom.IsOpen)
                     {

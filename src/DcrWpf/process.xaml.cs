@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 
 namespace DcrWpf
@@ -14,13 +15,16 @@ namespace DcrWpf
 
         public void updateGressBar(int value)
         {
-            progressBar1.Value = value;
-            textBlock1.Text = value + "%";
+            Dispatcher.Invoke(new Action(() =>
+            {
+                progressBar1.Value = value;
+                textBlock1.Text = value + "%";
+            }));
         }
 
         public void closeGressBar()
         {
-            Close();
+            Dispatcher.Invoke(new Action(Close));
         }
     }
 }
