@@ -3471,6 +3471,7 @@ namespace DcrWpf
         /// </summary>
         private void chan_display()
         {
+            currentGrid = 0;
 
             try
             {

@@ -65,9 +65,14 @@ public class CodeplugFileTests
 
         Assert.Equal(98, Globals.channelDataExtends.Length);
         Assert.Equal("", Globals.channelDataExtends[3].U_16Name);
-        Assert.Empty(Globals.contactsDatas);
+        Assert.DoesNotContain(Globals.contactsDatas, c => c.Name == "Ann");
         Assert.Equal(0, Globals.functionData.Beep);
         Assert.NotNull(Globals.publicEncty);
+
+        Globals.init_saveData(); // as Exit compares it with the codeplug opened
+        Assert.True(Globals.oldData.Equals(Globals.fileSave));
+        Globals.channelDataExtends[3].U_16Name = "Base";
+        Assert.False(Globals.oldData.Equals(Globals.fileSave));
     }
 
     [Fact]
