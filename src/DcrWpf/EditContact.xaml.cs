@@ -49,6 +49,9 @@ namespace DcrWpf
             contactsData.Id = temp.Id;
             contactsData.UcCode = temp.UcCode;
             contactsData.Name = temp.Name;
+            MainWindow mainWindow = (MainWindow)Application.Current.MainWindow;
+            mainWindow.grid1.ItemsSource = null;
+            mainWindow.grid1.ItemsSource = Globals.contactsDatas;
             Close();
         }
     }

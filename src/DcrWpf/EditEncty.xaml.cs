@@ -46,6 +46,9 @@ namespace DcrWpf
             grid.DataContext = null;
             totalEnctyData.EmgData = temp.EmgData;
             totalEnctyData.Name = temp.Name;
+            MainWindow mainWindow = (MainWindow)Application.Current.MainWindow;
+            mainWindow.grid1.ItemsSource = null;
+            mainWindow.grid1.ItemsSource = Globals.enctyDatas1;
             Close();
         }
     }

@@ -48,6 +48,9 @@ namespace DcrWpf
             radioDataExtend.Freq = temp.Freq;
             radioDataExtend.Name = temp.Name;
             radioDataExtend.ScanVailid = temp.ScanVailid;
+            MainWindow mainWindow = (MainWindow)Application.Current.MainWindow;
+            mainWindow.grid1.ItemsSource = null;
+            mainWindow.grid1.ItemsSource = Globals.radioDataExtends;
             Close();
         }
     }
