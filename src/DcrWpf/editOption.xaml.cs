@@ -51,7 +51,7 @@ namespace DcrWpf {
         private List<YesOrNo> RxAgc;
         /// <summary>
         /// The four channel lists differ in two ways: whether they start with a "none" entry at
-        /// value 0, and whether they stop at 30 or 35 channel names.
+        /// value 0, and whether they stop at CH 82 or go on to CHS15 (97 channels).
         /// </summary>
         private List<YesOrNo> channelNameList;
         private List<YesOrNo> channelNameListAll;
@@ -616,153 +616,25 @@ namespace DcrWpf {
                 new YesOrNo(1,(String)FindResource("editOption_Key_option_VoiceEulize1")),
                 new YesOrNo(2,(String)FindResource("editOption_Key_option_VoiceEulize2"))
             };
-            // Thirty channel names with values 0 to 29, so value n shows name n+1. Used for
-            // comboBox65 when the 30-channel choice applies.
-            channelNameList1 = new List<YesOrNo> {
-                new YesOrNo(0,(String)FindResource("editOption_Channel_name1")),
-                new YesOrNo(1,(String)FindResource("editOption_Channel_name2")),
-                new YesOrNo(2,(String)FindResource("editOption_Channel_name3")),
-                new YesOrNo(3,(String)FindResource("editOption_Channel_name4")),
-                new YesOrNo(4,(String)FindResource("editOption_Channel_name5")),
-                new YesOrNo(5,(String)FindResource("editOption_Channel_name6")),
-                new YesOrNo(6,(String)FindResource("editOption_Channel_name7")),
-                new YesOrNo(7,(String)FindResource("editOption_Channel_name8")),
-                new YesOrNo(8,(String)FindResource("editOption_Channel_name9")),
-                new YesOrNo(9,(String)FindResource("editOption_Channel_name10")),
-                new YesOrNo(10,(String)FindResource("editOption_Channel_name11")),
-                new YesOrNo(11,(String)FindResource("editOption_Channel_name12")),
-                new YesOrNo(12,(String)FindResource("editOption_Channel_name13")),
-                new YesOrNo(13,(String)FindResource("editOption_Channel_name14")),
-                new YesOrNo(14,(String)FindResource("editOption_Channel_name15")),
-                new YesOrNo(15,(String)FindResource("editOption_Channel_name16")),
-                new YesOrNo(16,(String)FindResource("editOption_Channel_name17")),
-                new YesOrNo(17,(String)FindResource("editOption_Channel_name18")),
-                new YesOrNo(18,(String)FindResource("editOption_Channel_name19")),
-                new YesOrNo(19,(String)FindResource("editOption_Channel_name20")),
-                new YesOrNo(20,(String)FindResource("editOption_Channel_name21")),
-                new YesOrNo(21,(String)FindResource("editOption_Channel_name22")),
-                new YesOrNo(22,(String)FindResource("editOption_Channel_name23")),
-                new YesOrNo(23,(String)FindResource("editOption_Channel_name24")),
-                new YesOrNo(24,(String)FindResource("editOption_Channel_name25")),
-                new YesOrNo(25,(String)FindResource("editOption_Channel_name26")),
-                new YesOrNo(26,(String)FindResource("editOption_Channel_name27")),
-                new YesOrNo(27,(String)FindResource("editOption_Channel_name28")),
-                new YesOrNo(28,(String)FindResource("editOption_Channel_name29")),
-                new YesOrNo(29,(String)FindResource("editOption_Channel_name30"))
-            };
-            // Thirty-five channel names with values 0 to 34, the longer alternative for
-            // comboBox65.
-            channelNameListAll1 = new List<YesOrNo> {
-                new YesOrNo(0,(String)FindResource("editOption_Channel_name1")),
-                new YesOrNo(1,(String)FindResource("editOption_Channel_name2")),
-                new YesOrNo(2,(String)FindResource("editOption_Channel_name3")),
-                new YesOrNo(3,(String)FindResource("editOption_Channel_name4")),
-                new YesOrNo(4,(String)FindResource("editOption_Channel_name5")),
-                new YesOrNo(5,(String)FindResource("editOption_Channel_name6")),
-                new YesOrNo(6,(String)FindResource("editOption_Channel_name7")),
-                new YesOrNo(7,(String)FindResource("editOption_Channel_name8")),
-                new YesOrNo(8,(String)FindResource("editOption_Channel_name9")),
-                new YesOrNo(9,(String)FindResource("editOption_Channel_name10")),
-                new YesOrNo(10,(String)FindResource("editOption_Channel_name11")),
-                new YesOrNo(11,(String)FindResource("editOption_Channel_name12")),
-                new YesOrNo(12,(String)FindResource("editOption_Channel_name13")),
-                new YesOrNo(13,(String)FindResource("editOption_Channel_name14")),
-                new YesOrNo(14,(String)FindResource("editOption_Channel_name15")),
-                new YesOrNo(15,(String)FindResource("editOption_Channel_name16")),
-                new YesOrNo(16,(String)FindResource("editOption_Channel_name17")),
-                new YesOrNo(17,(String)FindResource("editOption_Channel_name18")),
-                new YesOrNo(18,(String)FindResource("editOption_Channel_name19")),
-                new YesOrNo(19,(String)FindResource("editOption_Channel_name20")),
-                new YesOrNo(20,(String)FindResource("editOption_Channel_name21")),
-                new YesOrNo(21,(String)FindResource("editOption_Channel_name22")),
-                new YesOrNo(22,(String)FindResource("editOption_Channel_name23")),
-                new YesOrNo(23,(String)FindResource("editOption_Channel_name24")),
-                new YesOrNo(24,(String)FindResource("editOption_Channel_name25")),
-                new YesOrNo(25,(String)FindResource("editOption_Channel_name26")),
-                new YesOrNo(26,(String)FindResource("editOption_Channel_name27")),
-                new YesOrNo(27,(String)FindResource("editOption_Channel_name28")),
-                new YesOrNo(28,(String)FindResource("editOption_Channel_name29")),
-                new YesOrNo(29,(String)FindResource("editOption_Channel_name30")),
-                new YesOrNo(30,(String)FindResource("editOption_Channel_name31")),
-                new YesOrNo(31,(String)FindResource("editOption_Channel_name32")),
-                new YesOrNo(32,(String)FindResource("editOption_Channel_name33")),
-                new YesOrNo(33,(String)FindResource("editOption_Channel_name34")),
-                new YesOrNo(34,(String)FindResource("editOption_Channel_name35"))
-            };
-            // Starts with a "none" entry at value 0, so value n shows channel name n, up to 30.
-            channelNameList = new List<YesOrNo> {
-                new YesOrNo(0,(String)FindResource("common_None")),
-                new YesOrNo(1,(String)FindResource("editOption_Channel_name1")),
-                new YesOrNo(2,(String)FindResource("editOption_Channel_name2")),
-                new YesOrNo(3,(String)FindResource("editOption_Channel_name3")),
-                new YesOrNo(4,(String)FindResource("editOption_Channel_name4")),
-                new YesOrNo(5,(String)FindResource("editOption_Channel_name5")),
-                new YesOrNo(6,(String)FindResource("editOption_Channel_name6")),
-                new YesOrNo(7,(String)FindResource("editOption_Channel_name7")),
-                new YesOrNo(8,(String)FindResource("editOption_Channel_name8")),
-                new YesOrNo(9,(String)FindResource("editOption_Channel_name9")),
-                new YesOrNo(10,(String)FindResource("editOption_Channel_name10")),
-                new YesOrNo(11,(String)FindResource("editOption_Channel_name11")),
-                new YesOrNo(12,(String)FindResource("editOption_Channel_name12")),
-                new YesOrNo(13,(String)FindResource("editOption_Channel_name13")),
-                new YesOrNo(14,(String)FindResource("editOption_Channel_name14")),
-                new YesOrNo(15,(String)FindResource("editOption_Channel_name15")),
-                new YesOrNo(16,(String)FindResource("editOption_Channel_name16")),
-                new YesOrNo(17,(String)FindResource("editOption_Channel_name17")),
-                new YesOrNo(18,(String)FindResource("editOption_Channel_name18")),
-                new YesOrNo(19,(String)FindResource("editOption_Channel_name19")),
-                new YesOrNo(20,(String)FindResource("editOption_Channel_name20")),
-                new YesOrNo(21,(String)FindResource("editOption_Channel_name21")),
-                new YesOrNo(22,(String)FindResource("editOption_Channel_name22")),
-                new YesOrNo(23,(String)FindResource("editOption_Channel_name23")),
-                new YesOrNo(24,(String)FindResource("editOption_Channel_name24")),
-                new YesOrNo(25,(String)FindResource("editOption_Channel_name25")),
-                new YesOrNo(26,(String)FindResource("editOption_Channel_name26")),
-                new YesOrNo(27,(String)FindResource("editOption_Channel_name27")),
-                new YesOrNo(28,(String)FindResource("editOption_Channel_name28")),
-                new YesOrNo(29,(String)FindResource("editOption_Channel_name29")),
-                new YesOrNo(30,(String)FindResource("editOption_Channel_name30"))
-            };
-            // Like channelNameList but runs to 35 channels; bound to comboBox70, giving 36 entries
-            // counting "none".
-            channelNameListAll = new List<YesOrNo> {
-                new YesOrNo(0,(String)FindResource("common_None")),
-                new YesOrNo(1,(String)FindResource("editOption_Channel_name1")),
-                new YesOrNo(2,(String)FindResource("editOption_Channel_name2")),
-                new YesOrNo(3,(String)FindResource("editOption_Channel_name3")),
-                new YesOrNo(4,(String)FindResource("editOption_Channel_name4")),
-                new YesOrNo(5,(String)FindResource("editOption_Channel_name5")),
-                new YesOrNo(6,(String)FindResource("editOption_Channel_name6")),
-                new YesOrNo(7,(String)FindResource("editOption_Channel_name7")),
-                new YesOrNo(8,(String)FindResource("editOption_Channel_name8")),
-                new YesOrNo(9,(String)FindResource("editOption_Channel_name9")),
-                new YesOrNo(10,(String)FindResource("editOption_Channel_name10")),
-                new YesOrNo(11,(String)FindResource("editOption_Channel_name11")),
-                new YesOrNo(12,(String)FindResource("editOption_Channel_name12")),
-                new YesOrNo(13,(String)FindResource("editOption_Channel_name13")),
-                new YesOrNo(14,(String)FindResource("editOption_Channel_name14")),
-                new YesOrNo(15,(String)FindResource("editOption_Channel_name15")),
-                new YesOrNo(16,(String)FindResource("editOption_Channel_name16")),
-                new YesOrNo(17,(String)FindResource("editOption_Channel_name17")),
-                new YesOrNo(18,(String)FindResource("editOption_Channel_name18")),
-                new YesOrNo(19,(String)FindResource("editOption_Channel_name19")),
-                new YesOrNo(20,(String)FindResource("editOption_Channel_name20")),
-                new YesOrNo(21,(String)FindResource("editOption_Channel_name21")),
-                new YesOrNo(22,(String)FindResource("editOption_Channel_name22")),
-                new YesOrNo(23,(String)FindResource("editOption_Channel_name23")),
-                new YesOrNo(24,(String)FindResource("editOption_Channel_name24")),
-                new YesOrNo(25,(String)FindResource("editOption_Channel_name25")),
-                new YesOrNo(26,(String)FindResource("editOption_Channel_name26")),
-                new YesOrNo(27,(String)FindResource("editOption_Channel_name27")),
-                new YesOrNo(28,(String)FindResource("editOption_Channel_name28")),
-                new YesOrNo(29,(String)FindResource("editOption_Channel_name29")),
-                new YesOrNo(30,(String)FindResource("editOption_Channel_name30")),
-                new YesOrNo(31,(String)FindResource("editOption_Channel_name31")),
-                new YesOrNo(32,(String)FindResource("editOption_Channel_name32")),
-                new YesOrNo(33,(String)FindResource("editOption_Channel_name33")),
-                new YesOrNo(34,(String)FindResource("editOption_Channel_name34")),
-                new YesOrNo(35,(String)FindResource("editOption_Channel_name35"))
-            };
+            // The 98-channel layout: CH 1 to CH 82 take values 0 to 81 and CHS1 to CHS15 values 82
+            // to 96. comboBox65 gets all of them when SkyChOn is 1, and CH 1 to CH 82 otherwise.
+            channelNameList1 = new List<YesOrNo>();
+            channelNameListAll1 = new List<YesOrNo>();
+            for (int i = 0; i < 82; i++) {
+                channelNameList1.Add(new YesOrNo(i, "CH " + (i + 1)));
+                channelNameListAll1.Add(new YesOrNo(i, "CH " + (i + 1)));
+            }
+            for (int i = 0; i < 15; i++) {
+                channelNameList1.Add(new YesOrNo(i + 82, "CHS" + (i + 1)));
+            }
+            // "None" at value 0, then the 97 channels at values 1 to 97: named CH 1 to CH 97 in
+            // channelNameList, and CH 1 to CH 82 and CHS1 to CHS15 in channelNameListAll (comboBox70).
+            channelNameList = new List<YesOrNo> { new YesOrNo(0, (String)FindResource("common_None")) };
+            channelNameListAll = new List<YesOrNo> { new YesOrNo(0, (String)FindResource("common_None")) };
+            for (int i = 1; i < 98; i++) {
+                channelNameList.Add(new YesOrNo(i, "CH " + i));
+                channelNameListAll.Add(new YesOrNo(i, i <= 82 ? "CH " + i : "CHS" + (i - 82)));
+            }
             // Replaces the shared static list each time this runs, with labels from the current
             // dictionary.
             languageSource = new List<Language> {
@@ -899,39 +771,14 @@ namespace DcrWpf {
                 new YesOrNo(29,"29"),
                 new YesOrNo(30,"30")
             };
-            // Values run one below their labels, so value 0 shows "1" and value 29 shows "30".
-            DirectChan = new List<YesOrNo> {
-                new YesOrNo(0, "1"),
-                new YesOrNo(1, "2"),
-                new YesOrNo(2, "3"),
-                new YesOrNo(3, "4"),
-                new YesOrNo(4, "5"),
-                new YesOrNo(5, "6"),
-                new YesOrNo(6, "7"),
-                new YesOrNo(7, "8"),
-                new YesOrNo(8, "9"),
-                new YesOrNo(9, "10"),
-                new YesOrNo(10,"11"),
-                new YesOrNo(11,"12"),
-                new YesOrNo(12,"13"),
-                new YesOrNo(13,"14"),
-                new YesOrNo(14,"15"),
-                new YesOrNo(15,"16"),
-                new YesOrNo(16,"17"),
-                new YesOrNo(17,"18"),
-                new YesOrNo(18,"19"),
-                new YesOrNo(19,"20"),
-                new YesOrNo(20,"21"),
-                new YesOrNo(21,"22"),
-                new YesOrNo(22,"23"),
-                new YesOrNo(23,"24"),
-                new YesOrNo(24,"25"),
-                new YesOrNo(25,"26"),
-                new YesOrNo(26,"27"),
-                new YesOrNo(27,"28"),
-                new YesOrNo(28,"29"),
-                new YesOrNo(29,"30")
-            };
+            // Values run one below their labels: 0 to 81 show 1 to 82, and 82 to 96 show S1 to S15.
+            DirectChan = new List<YesOrNo>();
+            for (int i = 1; i < 83; i++) {
+                DirectChan.Add(new YesOrNo(i - 1, i + ""));
+            }
+            for (int i = 1; i < 16; i++) {
+                DirectChan.Add(new YesOrNo(81 + i, "S" + i));
+            }
             // Item sources are assigned while DataContext is still null, so any selection bound to
             // curData resolves only at the end, once every list is in place.
             comboBox1.ItemsSource = languageSource;
@@ -988,8 +835,8 @@ namespace DcrWpf {
             comboBox66.ItemsSource = tab2SelectYesOrNo;
             comboBox67.ItemsSource = tab2SelectYesOrNo;
             comboBox68.ItemsSource = Alerm;
-            // The first choice of the channel list follows SkyChOn, where 1 gives 30 channels and
-            // any other value gives 35. If comboBox66's selection changes when the context is
+            // The first choice of the channel list follows SkyChOn, where 1 gives 97 channels and
+            // any other value gives 82. If comboBox66's selection changes when the context is
             // attached, its handler replaces this choice.
             if (curData.SkyChOn == 1) comboBox65.ItemsSource = channelNameList1;
             else comboBox65.ItemsSource = channelNameListAll1;
@@ -1018,7 +865,7 @@ namespace DcrWpf {
         }
 
         /// <summary>
-        /// Swaps comboBox65 between the 30-channel list (selected index 1) and the 35-channel list
+        /// Swaps comboBox65 between the 97-channel list (selected index 1) and the 82-channel list
         /// (any other index). The selection is then set from CurWorkChan, because replacing
         /// ItemsSource leaves the combo box without a meaningful selection.
         /// </summary>
