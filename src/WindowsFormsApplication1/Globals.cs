@@ -286,7 +286,7 @@ namespace WindowsFormsApplication1
                 Globals.writeContactsDatas.Clear();
                 // Keeps only entries whose Id is not the empty string, so writeContactsDatas is a
                 // compacted list whose positions can differ from the slot indices.
-                for (int i = 0; i < Globals.contactsDatas.Count - 1; i++)
+                for (int i = 0; i < Globals.contactsDatas.Count; i++)
                 {
                     if (!"".Equals(Globals.contactsDatas[i].Id))
                         Globals.writeContactsDatas.Add(Globals.contactsDatas[i]);

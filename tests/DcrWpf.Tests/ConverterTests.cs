@@ -38,10 +38,12 @@ public class ConverterTests
         RadioData r = RadioStrus2Domain.convert(radio);
         Assert.Equal("438.5", r.Freq);
         Assert.Equal("Tower", r.Name);
+        Assert.Equal("Seventeen letters", RadioStrus2Domain.convert(RadioStrus2Domain.convert1(new RadioData { Freq = "438.5", Name = "Seventeen letters", nop = "" })).Name);
 
         var ch = PublicChanneStrus2Domain.convert1(new PublicChannelData { Power = 1, U16_rxUcCode = 0x1234, ComEmgCode = 9 });
         Assert.Equal(new byte[] { 0x34, 0x12 }, ch.U16_rxUcCode);
         Assert.True(new PublicChannelData { Power = 1, U16_rxUcCode = 0x1234, ComEmgCode = 9 }.Equals(PublicChanneStrus2Domain.convert(ch)));
+        Assert.Equal(new byte[] { 0x01, 0x80 }, PublicChanneStrus2Domain.convert1(new PublicChannelData { U16_rxUcCode = unchecked((short)0x8001) }).U16_rxUcCode);
 
         var enc = PublicEnctyStrus2Domain.convert1(new PublicEncty { ComEncryptOn = 1, SelEncryptValid1 = 513 });
         Assert.Equal(new byte[] { 1, 2, 0, 0 }, enc.SelEncryptValid1);
@@ -85,13 +87,14 @@ public class ConverterTests
             Globals.contactsDatas.Add(new ContactsData());
         Globals.contactsDatas[9].Id = "501";
         Globals.contactsDatas[10].Id = "502";
+        Globals.contactsDatas[999].Id = "999";
         Globals.init_ContactAdd(1000);
         Assert.Equal(0x900240u, Globals.contactAddress_AR[9].startAddress);
         Assert.Equal(0x91A002, Globals.contactAddress_AR[9].VailidAddress);
         Assert.Equal(0x02, Globals.contactAddress_AR[9].VailidAddressBit);
         Assert.Equal(0x04, Globals.contactAddress_AR[10].VailidAddressBit);
         Assert.Equal(0, Globals.contactAddress_AR[11].isVialid);
-        Assert.Equal(new[] { "501", "502" }, Globals.writeContactsDatas.Select(c => c.Id));
+        Assert.Equal(new[] { "501", "502", "999" }, Globals.writeContactsDatas.Select(c => c.Id));
         Globals.init_contactsDataFind();
         Assert.Equal(1, Globals.contactsDataFinds[1].Addr);
 

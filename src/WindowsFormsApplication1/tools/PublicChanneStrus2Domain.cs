@@ -33,7 +33,7 @@ namespace WindowsFormsApplication1.tools
             strutData.ComTxAgc = channelData.ComTxAgc;
             // Splits the code into a low byte and then a high byte, the order that convert reads
             // back.
-            strutData.U16_rxUcCode =new byte[2]{ (byte)(channelData.U16_rxUcCode%256),(byte)(channelData.U16_rxUcCode/256) };
+            strutData.U16_rxUcCode =new byte[2]{ (byte)((ushort)channelData.U16_rxUcCode%256),(byte)((ushort)channelData.U16_rxUcCode/256) };
            
             // Padding arrays are created zero-filled at fixed sizes of 1 and 8 bytes.
             strutData.u8_Nop = new byte[1];

@@ -26,8 +26,8 @@ namespace WindowsFormsApplication1.tools
             { }
             radioData.Freq = (freq / 100.0f) + "";
 
-            // The decoded text must contain a '\0': when IndexOf returns -1, Substring throws.
-            radioData.Name = Encoding.Unicode.GetString(strute_Data.Name).Substring(0, Encoding.Unicode.GetString(strute_Data.Name).IndexOf('\0'));
+            // The name ends at the first '\0'; a name cut at 34 bytes has none and is taken whole.
+            radioData.Name = Encoding.Unicode.GetString(strute_Data.Name).Split('\0')[0];
             // nop keeps the full decoded name buffer, including the terminator and anything after
             // it.
             radioData.nop = Encoding.Unicode.GetString(strute_Data.Name);
@@ -73,7 +73,8 @@ namespace WindowsFormsApplication1.tools
             strutData.Freq = Freq;
             byte[] name = new byte[34];
             // The appended '\0' is the terminator convert looks for. A name of 17 or more
-            // characters encodes past 34 bytes and is cut, which drops that terminator.
+            // characters encodes past 34 bytes and is cut, which drops that terminator; convert
+            // then takes the whole buffer.
             byte[] temp2 = Encoding.Unicode.GetBytes(strute_Data.Name + '\0');
             if (temp2.Length > 34) Array.Copy(temp2, 0, name, 0, 34);
             else Array.Copy(temp2, 0, name, 0, temp2.Length);
