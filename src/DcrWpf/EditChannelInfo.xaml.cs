@@ -286,6 +286,11 @@ namespace DcrWpf {
             comboBox4.SelectedIndex = temp.com;
 
             comboBox5.SelectedValue = temp.U8_emgCode;
+            channelDataExtend.encypt = temp.encypt;
+            channelDataExtend.U16_rxUcCode = temp.U16_rxUcCode;
+            channelDataExtend.U16_TxUcCode = temp.U16_TxUcCode;
+            channelDataExtend.U8_ovie = temp.U8_ovie;
+            channelDataExtend.U8_emgCode = temp.U8_emgCode;
             Close();
         }
 

@@ -73,8 +73,11 @@ namespace DcrWpf
             comboBox1.ItemsSource = Globals.AttrSource;
             Globals.all_Window[5].state = 1;
             comboBox1.Focus();
-            comboBox1.SelectedIndex = 1;
-            textBox2.Text = "0";
+            if ("".Equals(temp.Id))
+            {
+                comboBox1.SelectedIndex = 1;
+                textBox2.Text = "0";
+            }
         }
 
         /// <summary>

@@ -227,12 +227,19 @@ namespace DcrWpf {
 
         private void button1_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            WindowsFormsApplication1.Globals.functionData.PcYear = short.Parse(this.textBox1.Text);
-            WindowsFormsApplication1.Globals.functionData.PcMonth = byte.Parse(this.textBox2.Text);
-            WindowsFormsApplication1.Globals.functionData.PcDay = byte.Parse(this.textBox3.Text);
-            WindowsFormsApplication1.Globals.functionData.PcHour = byte.Parse(this.textBox4.Text);
-            WindowsFormsApplication1.Globals.functionData.PcMin = byte.Parse(this.textBox5.Text);
-            WindowsFormsApplication1.Globals.functionData.PcSec = byte.Parse(this.textBox6.Text);
+            try
+            {
+                WindowsFormsApplication1.Globals.functionData.PcYear = short.Parse(this.textBox1.Text);
+                WindowsFormsApplication1.Globals.functionData.PcMonth = byte.Parse(this.textBox2.Text);
+                WindowsFormsApplication1.Globals.functionData.PcDay = byte.Parse(this.textBox3.Text);
+                WindowsFormsApplication1.Globals.functionData.PcHour = byte.Parse(this.textBox4.Text);
+                WindowsFormsApplication1.Globals.functionData.PcMin = byte.Parse(this.textBox5.Text);
+                WindowsFormsApplication1.Globals.functionData.PcSec = byte.Parse(this.textBox6.Text);
+            }
+            catch (System.Exception)
+            {
+                return;
+            }
             this.Close();
         }
 

@@ -888,14 +888,15 @@ namespace DcrWpf {
             // This is a reference assignment, so the clock stamp and every slot write that
             // follows, including the writes through curData, land in the global data.
             Globals.functionData = curData;
-            // The year goes into a short field and the other parts into byte fields, one
-            // DateTime.Now read per field.
-            Globals.functionData.PcYear = (short)DateTime.Now.Year;
-            Globals.functionData.PcMonth = (byte)DateTime.Now.Month;
-            Globals.functionData.PcDay = (byte)DateTime.Now.Day;
-            Globals.functionData.PcHour = (byte)DateTime.Now.Hour;
-            Globals.functionData.PcMin = (byte)DateTime.Now.Minute;
-            Globals.functionData.PcSec = (byte)DateTime.Now.Second;
+            // The year goes into a short field and the other parts into byte fields, all from one
+            // DateTime.Now read.
+            DateTime now = DateTime.Now;
+            Globals.functionData.PcYear = (short)now.Year;
+            Globals.functionData.PcMonth = (byte)now.Month;
+            Globals.functionData.PcDay = (byte)now.Day;
+            Globals.functionData.PcHour = (byte)now.Hour;
+            Globals.functionData.PcMin = (byte)now.Minute;
+            Globals.functionData.PcSec = (byte)now.Second;
             // Every slot is cleared first, so slots past the number of enabled entries stay 0. For
             // example, with five entries in ondata, slots 1 to 5 get their ids and slots 6 to 18
             // stay 0.
@@ -967,13 +968,13 @@ namespace DcrWpf {
         }
 
         /// <summary>
-        /// Sets the priority channel box's initial state when the first tab's grid loads. Here only
-        /// mode 0 disables it, so modes 2 and 3 leave it enabled until comboBox69's selection
-        /// changes. Loaded can fire again when the first tab is shown again, so this check reruns
-        /// then.
+        /// Sets the priority channel box's initial state when the first tab's grid loads, by the
+        /// same modes as comboBox69's selection handler: 0, 2 and 3 disable it. Loaded can fire
+        /// again when the first tab is shown again, so this check reruns then.
         /// </summary>
         private void Grid_Loaded(object sender, RoutedEventArgs e) {
-            if (curData.PriorMode == 0) comboBox70.IsEnabled = false;
+            if (curData.PriorMode == 0 || curData.PriorMode == 2 ||
+                curData.PriorMode == 3) comboBox70.IsEnabled = false;
             else comboBox70.IsEnabled = true;
         }
 

@@ -76,6 +76,32 @@ public class CodeplugFileTests
     }
 
     [Fact]
+    public void ExitNoticesAChangeInTheLastRecordOfEachList()
+    {
+        string dir = Directory.CreateTempSubdirectory().FullName;
+        File.Copy(Path.Combine(AppContext.BaseDirectory, "init", "init-data.dat"), dir + "\\" + "Dcr-data.dat", true);
+        Action[] edits =
+        {
+            () => Globals.channelDataExtends[97].U_16Name = "Last",
+            () => Globals.contactsDatas[^1].Name = "Last",
+            () => Globals.groupContactsDatas[^1].Name = "Last",
+            () => Globals.msgDatas[^1].Test = "Last",
+            () => Globals.receGroups[^1].groupId = 9,
+            () => (Globals.oldData.enctyDatas2, Globals.fileSave.enctyDatas2) = (new List<EnctyData> { new EnctyData() }, new List<EnctyData> { new EnctyData { Name = "Last" } }),
+            () => (Globals.oldData.radioDataExtends, Globals.fileSave.radioDataExtends) = (new List<RadioDataExtend> { new RadioDataExtend() }, new List<RadioDataExtend> { new RadioDataExtend { Name = "Last" } }),
+        };
+        foreach (Action edit in edits)
+        {
+            Assert.True(AllFileSerial.loadFromFile(dir, "", 0));
+            Globals.init_saveData();
+            Assert.True(Globals.oldData.Equals(Globals.fileSave));
+            edit();
+            Assert.False(Globals.oldData.Equals(Globals.fileSave));
+        }
+        (Globals.fileSave.enctyDatas2, Globals.fileSave.radioDataExtends) = (null, null);
+    }
+
+    [Fact]
     public void OpeningAMissingOrForeignFileFails()
     {
         string dir = Directory.CreateTempSubdirectory().FullName;

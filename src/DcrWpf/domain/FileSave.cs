@@ -208,35 +208,35 @@ namespace DcrWpf.domain
                 return false;
             }
             FileSave other = (FileSave)obj;
-            for (int i = 0; i < this.channelDataExtends.Length - 1; i++)
+            for (int i = 0; i < this.channelDataExtends.Length; i++)
             {
                 if (!this.channelDataExtends[i].Equals(other.channelDataExtends[i]))
                 {
                     flag = false;
                 }
             }
-            for (int i = 0; i < this.contactsDatas.Count - 1; i++)
+            for (int i = 0; i < this.contactsDatas.Count; i++)
             {
                 if (!this.contactsDatas[i].Equals(other.contactsDatas[i]))
                 {
                     flag = false;
                 }
             }
-            for (int i = 0; i < this.groupContactsDatas.Count - 1; i++)
+            for (int i = 0; i < this.groupContactsDatas.Count; i++)
             {
                 if (!this.groupContactsDatas[i].Equals(other.groupContactsDatas[i]))
                 {
                     flag = false;
                 }
             }
-            for (int i = 0; i < this.msgDatas.Count - 1; i++)
+            for (int i = 0; i < this.msgDatas.Count; i++)
             {
                 if (!this.msgDatas[i].Equals(other.msgDatas[i]))
                 {
                     flag = false;
                 }
             }
-            for (int i = 0; i < this.receGroups.Count - 1; i++)
+            for (int i = 0; i < this.receGroups.Count; i++)
             {
                 if (!this.receGroups[i].Equals(other.receGroups[i]))
                 {
@@ -246,6 +246,20 @@ namespace DcrWpf.domain
             for (int i = 0; i < this.enctyDatas1.Count; i++)
             {
                 if (!this.enctyDatas1[i].Equals(other.enctyDatas1[i]))
+                {
+                    flag = false;
+                }
+            }
+            for (int i = 0; this.enctyDatas2 != null && i < this.enctyDatas2.Count; i++)
+            {
+                if (!this.enctyDatas2[i].Equals(other.enctyDatas2[i]))
+                {
+                    flag = false;
+                }
+            }
+            for (int i = 0; this.radioDataExtends != null && i < this.radioDataExtends.Count; i++)
+            {
+                if (!this.radioDataExtends[i].Equals(other.radioDataExtends[i]))
                 {
                     flag = false;
                 }

@@ -45,9 +45,9 @@ namespace DcrWpf.tools
             byte[] buf = new byte[33808];
             UInt16 te;
 
-            for (int wi = 0; wi < Width - 1; wi++)
+            for (int wi = 0; wi < Width; wi++)
             {
-                for (int high = 0; high < Height - 1; high++)
+                for (int high = 0; high < Height; high++)
                 {
                     // Keeps the top 5 bits of red in bits 15-11, the top 6 bits of green in bits
                     // 10-5 and the top 5 bits of blue in bits 4-0, and drops alpha. Pure red
@@ -57,8 +57,8 @@ namespace DcrWpf.tools
                     // first in the buffer. For example, 0xF800 becomes te 0x00F8 and is stored as
                     // 0xF8 then 0x00.
                     te = (UInt16)(((b16 & 0x00ff) << 8) | ((b16 & 0xff00) >> 8));
-                    buf[(wi * Width + high) * 2 + 1] = (byte)(te / 256);
-                    buf[(wi * Width + high) * 2 + 0] = (byte)(te % 256);
+                    buf[(wi * Height + high) * 2 + 1] = (byte)(te / 256);
+                    buf[(wi * Height + high) * 2 + 0] = (byte)(te % 256);
                 }
             }
             return (buf);

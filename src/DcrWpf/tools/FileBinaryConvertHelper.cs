@@ -21,7 +21,7 @@ namespace DcrWpf.tools
             System.IO.FileInfo fi = new System.IO.FileInfo(path);
             Byte[] buff = new Byte[fi.Length];
 
-            System.IO.FileStream fs = fi.OpenRead();
+            using System.IO.FileStream fs = fi.OpenRead();
             fs.Read(buff, 0, Convert.ToInt32(fs.Length));
             fs.Close();
 
@@ -38,8 +38,8 @@ namespace DcrWpf.tools
                 System.IO.File.Delete(savepath);
             }
 
-            System.IO.FileStream fs = new System.IO.FileStream(savepath, System.IO.FileMode.CreateNew);
-            System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs);
+            using System.IO.FileStream fs = new System.IO.FileStream(savepath, System.IO.FileMode.CreateNew);
+            using System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs);
             bw.Write(buff, 0, buff.Length);
             bw.Close();
             fs.Close();
