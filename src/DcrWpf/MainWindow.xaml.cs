@@ -164,7 +164,6 @@ namespace DcrWpf
         {
             try
             {
-                init_LangGlobals();
                 saveData();
                 String languageCode = "DefaultLanguage"; // 切換為英文的code
                 ResourceDictionary languageFile = null;
@@ -185,6 +184,7 @@ namespace DcrWpf
                     this.Resources.MergedDictionaries.Add(languageFile);
                 }
                 Config.SetConfigValue("currentLang", languageCode);
+                init_LangGlobals();
                 treeView1.ItemsSource = null;
                 nodeList = GetNodeList();
                 treeView1.ItemsSource = nodeList;
@@ -1055,15 +1055,16 @@ namespace DcrWpf
                 storagepathpath = ofd.FileName;
                 storagepath = storagepathpath.Substring(0, storagepathpath.LastIndexOf("\\"));
                 fileName = storagepathpath.Substring(storagepathpath.LastIndexOf("\\") + 1, storagepathpath.Length - storagepathpath.LastIndexOf("\\") - 1);
+                bool opened = false;
                 try
                 {
-                    AllFileSerial.loadFromFile(storagepath, fileName, 1);
+                    opened = AllFileSerial.loadFromFile(storagepath, fileName, 1);
                 }
                 catch (Exception ex)
                 {
 
                 }
-                MessageBox.Show((string)this.FindResource("diadog_open_success"));
+                MessageBox.Show((string)this.FindResource(opened ? "diadog_open_success" : "diadog_open_fail"));
             }
             else
             {
@@ -1278,7 +1279,7 @@ namespace DcrWpf
             SpCom.DiscardInBuffer();
             SpCom.DiscardOutBuffer();
             SpCom.Write(sendData, 0, sendData.Length);
-            byte[] buff = null;
+            byte[] buff = new byte[receiveData.Length];
             int tiomeout = 0;
             int length = 0;
             bool OK = false;
@@ -1288,11 +1289,8 @@ namespace DcrWpf
                 ReceiveEventFlag = true;
                 while (tiomeout++ < times)
                 {
-                    length = SpCom.BytesToRead;
-
-                    buff = new byte[length];
-
-                    length = SpCom.Read(buff, 0, length);
+                    // 累加分段到达的应答
+                    length += SpCom.Read(buff, length, Math.Min(SpCom.BytesToRead, buff.Length - length));
 
                     if (length == receiveData.Length)
                         break;
@@ -1314,6 +1312,7 @@ namespace DcrWpf
 
                 SpCom.Write(sendData, 0, sendData.Length);
                 SpCom.DiscardInBuffer();
+                length = 0;
             }
             ReceiveEventFlag = false;
             return OK;
@@ -2367,7 +2366,7 @@ namespace DcrWpf
                         }
 
                     }
-                    else if (0x0A == buffer[0] && startAddress >= 0x8000000 && startAddress < 0x8001880)
+                    else if (0x0A == buffer[0] && startAddress >= 0x800000 && startAddress < 0x801880)
                     {
                         if (minindex > 0)
                             minindex--;
@@ -2377,7 +2376,7 @@ namespace DcrWpf
                             minindex = 3;
                         }
 
-                        startAddress = (uint)(Globals.chancaleAddress_AR[index].startAddress + 16 * (minindex - 1));
+                        startAddress = (uint)(Globals.chancaleAddress_AR[index].startAddress + 16 * minindex);
                         datas = new MyStrute.Channel_Strue();
                         datas = ChanneStrus2Domain.convert1(Globals.channelDatas[index], 0);
                         object_Bytes = BytesConverter.StructToBytes(datas);
@@ -2428,15 +2427,16 @@ namespace DcrWpf
                     }
                     else if (0x0A == buffer[0] && startAddress >= 0x802000 && startAddress < 0x802020)
                     {
-                        startAddress = 0x802000;
+                        startAddress = startAddress >= 0x802010 ? 0x802010u : 0x802000u;
                         byte[] b = new byte[16];
 
                         if (startAddress >= 0x802010)
                         {
-                            for (int i = 5; i < 16; i++)
+                            for (int i = 0; i < 16; i++)
                             {
                                 for (int j = 0; j < 8; j++)
-                                    b[i] = (byte)(b[i] + Globals.chancaleAddress_AR[8 * (i - 5) + j].ScanAddressBit);
+                                    if (8 * i + j < 98)
+                                        b[i] = (byte)(b[i] + Globals.chancaleAddress_AR[8 * i + j].ScanAddressBit);
                             }
                         }
                         else
@@ -2444,7 +2444,8 @@ namespace DcrWpf
                             for (int i = 0; i < 16; i++)
                             {
                                 for (int j = 0; j < 8; j++)
-                                    b[i] = (byte)(b[i] + Globals.chancaleAddress_AR[8 * i + j].VailidAddressBit);
+                                    if (8 * i + j < 98)
+                                        b[i] = (byte)(b[i] + Globals.chancaleAddress_AR[8 * i + j].VailidAddressBit);
                             }
                         }
                         buffer.Clear();
@@ -2527,14 +2528,15 @@ namespace DcrWpf
 
                         MyStrute.PublicChannel_Strue channelstruct = new MyStrute.PublicChannel_Strue();
                         PublicChannelData channel = new PublicChannelData();
-                        channel.Power = Globals.channelDataExtends[98].Power;
-                        channel.Sel_cal = Globals.channelDataExtends[98].Sel_cal;
-                        channel.U16_rxUcCode = Globals.channelDataExtends[98].U16_rxUcCode;
-                        channel.ComEmgCode = byte.Parse(Globals.channelDataExtends[98].U8_emgCode);
-                        channel.ComEncypt = Globals.channelDataExtends[97].encypt;
+                        channel.Power = Globals.publicChannelData.Power;
+                        channel.Sel_cal = Globals.publicChannelData.Sel_cal;
+                        channel.U16_rxUcCode = Globals.publicChannelData.U16_rxUcCode;
+                        channel.ComEmgCode = Globals.publicChannelData.ComEmgCode;
+                        channel.ComEncypt = Globals.publicChannelData.ComEncypt;
                         channelstruct = PublicChanneStrus2Domain.convert1(channel);
                         object_Bytes = BytesConverter.StructToBytes(channelstruct);
                         member_bytes = new byte[16];
+                        Array.Copy(object_Bytes, 0, member_bytes, 0, 16);
                         buffer.Clear();
                         writeData_byTimer(writeData16(startAddress, member_bytes, 16));
                         return;
@@ -2674,7 +2676,7 @@ namespace DcrWpf
                         for (int i = 0; i < 16; i++)
                         {
                             for (int j = 0; j < 8; j++)
-                                member_bytes[i] = (byte)(member_bytes[i] + Globals.contactAddress_AR[(uint)16 * index + (uint)8 * i + j].VailidAddressBit);
+                                member_bytes[i] = (byte)(member_bytes[i] + Globals.contactAddress_AR[(uint)128 * index + (uint)8 * i + j].VailidAddressBit);
                         }
                         buffer.Clear();
                         writeData_byTimer(writeData16(startAddress, member_bytes, 16));
@@ -2846,7 +2848,7 @@ namespace DcrWpf
                         for (int i = 0; i < 16; i++)
                         {
                             for (int j = 0; j < 8; j++)
-                                member_bytes[i] = (byte)(member_bytes[i] + Globals.groupContactAddress_AR[16 * index + 8 * i + j].VailidAddressBit);
+                                member_bytes[i] = (byte)(member_bytes[i] + Globals.groupContactAddress_AR[128 * index + 8 * i + j].VailidAddressBit);
                         }
                         buffer.Clear();
                         writeData_byTimer(writeData16(startAddress, member_bytes, 16));
@@ -2964,7 +2966,7 @@ namespace DcrWpf
                         byte[] object_Bytes1 = new byte[8];
                         index++;
                         // 增量为8
-                        if (Globals.contactsDataFinds.Count > index)
+                        if (Globals.groupContactsDataFind.Count > index)
                         {
                             c_find = GroupContactsDataFind_Struct2Domain.convert1(Globals.groupContactsDataFind[index]);
                             object_Bytes1 = BytesConverter.StructToBytes(c_find);
@@ -2974,7 +2976,7 @@ namespace DcrWpf
                         data.AddRange(object_Bytes);
                         data.AddRange(object_Bytes1);
                         buffer.Clear();
-                        writeData_byTimer(writeData16(startAddress, object_Bytes, 16));
+                        writeData_byTimer(writeData16(startAddress, data.ToArray(), 16));
                         return;
                     }
                     else if (0x06 == buffer[0] && startAddress >= 0xA00000 && startAddress < 0xA0000D)
@@ -3001,7 +3003,7 @@ namespace DcrWpf
                         for (int i = 0; i < 13; i++)
                         {
                             for (int j = 0; j < 8; j++)
-                                member_bytes[i] = (byte)(member_bytes[i] + Globals.msgAddress_AR[8 * index + j].VailidAddressBit);
+                                member_bytes[i] = (byte)(member_bytes[i] + Globals.msgAddress_AR[8 * i + j].VailidAddressBit);
                         }
                         buffer.Clear();
                         writeData_byTimer(writeData16(startAddress, member_bytes, 16));
@@ -3293,16 +3295,17 @@ namespace DcrWpf
                 Config.SetConfigValue("storagepath", ofd.FileName);
                 storagepath = ofd.FileName.Substring(0, ofd.FileName.LastIndexOf("\\"));
                 fileName = ofd.FileName.Substring(ofd.FileName.LastIndexOf("\\") + 1, ofd.FileName.Length - ofd.FileName.LastIndexOf("\\") - 1);
+                bool opened = false;
                 try
                 {
-                    DcrWpf.tools.AllFileSerial.loadFromFile(storagepath, fileName, 1);
+                    opened = DcrWpf.tools.AllFileSerial.loadFromFile(storagepath, fileName, 1);
                 }
                 catch (Exception ex)
                 {
 
                 }
                 chan_display();
-                MessageBox.Show((string)this.FindResource("diadog_open_success"));
+                MessageBox.Show((string)this.FindResource(opened ? "diadog_open_success" : "diadog_open_fail"));
             }
             else
             {
@@ -3450,16 +3453,17 @@ namespace DcrWpf
                 Config.SetConfigValue("storagepath", ofd.FileName);
                 storagepath = ofd.FileName.Substring(0, ofd.FileName.LastIndexOf("\\"));
                 fileName = ofd.FileName.Substring(ofd.FileName.LastIndexOf("\\") + 1, ofd.FileName.Length - ofd.FileName.LastIndexOf("\\") - 1);
+                bool opened = false;
                 try
                 {
-                    DcrWpf.tools.AllFileSerial.loadFromFile(storagepath, fileName, 1);
+                    opened = DcrWpf.tools.AllFileSerial.loadFromFile(storagepath, fileName, 1);
                 }
                 catch (Exception ex)
                 {
 
                 }
                 chan_display();
-                MessageBox.Show((string)this.FindResource("diadog_open_success"));
+                MessageBox.Show((string)this.FindResource(opened ? "diadog_open_success" : "diadog_open_fail"));
             }
             else
             {
