@@ -1355,7 +1355,7 @@ namespace DcrWpf
                     grid1.ItemsSource = Globals.channelDataExtends;
                 }));
                 if (pro != null)
-                    pro.closeGressBar();
+                    pro.closeProgressBar();
                 Listening = false;
                 Closing1 = true;
 
@@ -1412,7 +1412,7 @@ namespace DcrWpf
                         grid1.ItemsSource = Globals.channelDataExtends;
                     }));
                     if (pro != null)
-                        pro.closeGressBar();
+                        pro.closeProgressBar();
                     Listening = false;
                     Closing1 = true;
 
@@ -1471,7 +1471,7 @@ namespace DcrWpf
                 try
                 {
                     if (pro != null)
-                        pro.closeGressBar();
+                        pro.closeProgressBar();
                     // 重载以前数据
                     grid1.Dispatcher.Invoke(new Action(() =>
                     {
@@ -1580,7 +1580,7 @@ namespace DcrWpf
                         readChannelCount = 0;
                         startAddress = 0x802010;
 
-                        pro.updateGressBar(1);
+                        pro.updateProgressBar(1);
 
                         writeData_byTimer(SendCmd(0x52, 1, startAddress));
                         return;
@@ -1623,7 +1623,7 @@ namespace DcrWpf
                         startAddress = Globals.chancaleAddress_AR[readChannelCount].startAddress;
                         currentChannel = Globals.chancaleAddress_AR[readChannelCount].flag;
                         writeData_byTimer(SendCmd(0x52, 0x10, startAddress));
-                        pro.updateGressBar(2);
+                        pro.updateProgressBar(2);
                         return;
                     }
                     channelByte.Clear();
@@ -1685,7 +1685,7 @@ namespace DcrWpf
                         minindex = 0;
                         channelByte.Clear();
                         buffer.Clear();
-                        pro.updateGressBar(20);
+                        pro.updateProgressBar(20);
                         writeData_byTimer(SendCmd(0x52, 0x10, startAddress));
                         return;
                     }
@@ -1733,7 +1733,7 @@ namespace DcrWpf
                         channelByte.Clear();
                         buffer.Clear();
                         writeData_byTimer(SendCmd(0x52, 0x10, startAddress));
-                        pro.updateGressBar(26);
+                        pro.updateProgressBar(26);
                         return;
                     }
                     else
@@ -1784,7 +1784,7 @@ namespace DcrWpf
                     }
                     else
                     {
-                        pro.updateGressBar(30);
+                        pro.updateProgressBar(30);
                         // 业务参数 8912896 
                         channelByte.Clear();
                         readChannelCount = 0;
@@ -1821,7 +1821,7 @@ namespace DcrWpf
 
                     if (readChannelCount % 8 == 0)
                     {
-                        pro.updateGressBar(35);
+                        pro.updateProgressBar(35);
                         MyStrute.Function_Struct function_Struct = (MyStrute.Function_Struct)BytesConverter.BytesToStuct(channelByte.ToArray(), typeof(MyStrute.Function_Struct));
                         Globals.functionData = FunctionStrus2Domain.convert(function_Struct);
                         startAddress = 0x880200;
@@ -1862,7 +1862,7 @@ namespace DcrWpf
                         channelData.U16_rxUcCode = data1.U16_rxUcCode;
                         channelData.U8_emgCode = data1.ComEmgCode + "";
                         channelData.encypt = data1.ComEncypt;
-                        pro.updateGressBar(40);
+                        pro.updateProgressBar(40);
                         Globals.channelDatas[97] = channelData;
                         startAddress = 0x91A000;
                         readChannelCount = 0;
@@ -1903,7 +1903,7 @@ namespace DcrWpf
                         writeData_byTimer(SendCmd(0x52, 1, startAddress));
                         return;
                     }
-                    pro.updateGressBar(45);
+                    pro.updateProgressBar(45);
                     // 通讯录数据
                     readChannelCount = 0;
                     channelByte.Clear();
@@ -1945,7 +1945,7 @@ namespace DcrWpf
                         channelData = null;
                         if (Globals.contactAddress_AR[index].isVialid == 0)
                         {
-                            pro.updateGressBar(50);
+                            pro.updateProgressBar(50);
 
                             index = 0;
                             startAddress = 0x940000;
@@ -1995,7 +1995,7 @@ namespace DcrWpf
                         channelData = null;
                         if (Globals.contactAddress_AR[index].isVialid == 0)
                         {
-                            pro.updateGressBar(60);
+                            pro.updateProgressBar(60);
                             // 群组通讯录
                             index = 0;
                             startAddress = 0x99A000;
@@ -2052,7 +2052,7 @@ namespace DcrWpf
                         writeData_byTimer(SendCmd(0x52, 1, startAddress));
                         return;
                     }
-                    pro.updateGressBar(65);
+                    pro.updateProgressBar(65);
                     // 通讯录数据
                     readChannelCount = 0;
                     channelByte.Clear();
@@ -2093,7 +2093,7 @@ namespace DcrWpf
                         channelData = null;
                         if (Globals.groupContactAddress_AR[index].isVialid == 0)
                         {
-                            pro.updateGressBar(70);
+                            pro.updateProgressBar(70);
                             index = 0;
                             buffer.Clear();
                             startAddress = 0x99A020;
@@ -2133,7 +2133,7 @@ namespace DcrWpf
                     bs.AddRange(_bodychannelInfo.data);
                     if (_bodychannelInfo.crc == BytesConverter.SumCheck(bs.ToArray()))
                     {
-                        pro.updateGressBar(75);
+                        pro.updateProgressBar(75);
                         channelByte.AddRange(_bodychannelInfo.data);
                         MyStrute.ReceGroup_Struct _channelData = (MyStrute.ReceGroup_Struct)BytesConverter.BytesToStuct(channelByte.ToArray(), typeof(MyStrute.ReceGroup_Struct));
                         Globals.receGroups = ReceGroup2Domain.convert(_channelData);
@@ -2176,7 +2176,7 @@ namespace DcrWpf
                         writeData_byTimer(SendCmd(0x52, 1, startAddress));
                         return;
                     }
-                    pro.updateGressBar(80);
+                    pro.updateProgressBar(80);
                     // 通讯录数据
                     readChannelCount = 0;
                     channelByte.Clear();
@@ -2216,7 +2216,7 @@ namespace DcrWpf
                         channelData = null;
                         if (Globals.msgAddress_AR[index].isVialid == 0)
                         {
-                            pro.updateGressBar(100);
+                            pro.updateProgressBar(100);
                             // 频道界面
                             buffer.Clear();
                             readChannelCount = 0;
@@ -2240,7 +2240,7 @@ namespace DcrWpf
                             {
                             }
                             MessageBox.Show((string)this.FindResource("diadog_read_success"));
-                            pro.closeGressBar();
+                            pro.closeProgressBar();
 
                             channeljm1();
                             return;
@@ -2348,7 +2348,7 @@ namespace DcrWpf
                         }
                         else
                         {
-                            pro.updateGressBar(10);
+                            pro.updateProgressBar(10);
                             minindex = 0;
                             index = 0;
                             startAddress = 0x802000;
@@ -2390,7 +2390,7 @@ namespace DcrWpf
                     else if (0x06 == buffer[0] && startAddress >= 0x802000 && startAddress < 0x802010)
                     {
 
-                        pro.updateGressBar(10);
+                        pro.updateProgressBar(10);
                         minindex = 0;
                         index = 0;
                         startAddress = 0x802010;
@@ -2412,7 +2412,7 @@ namespace DcrWpf
                         index = 0;
                         minindex = 0;
 
-                        pro.updateGressBar(18);
+                        pro.updateProgressBar(18);
                         minindex = 0;
                         index = 0;
                         startAddress = 0x880000;
@@ -2468,7 +2468,7 @@ namespace DcrWpf
                             writeData_byTimer(writeData16(startAddress, member_bytes, 16));
                             return;
                         }
-                        pro.updateGressBar(25);
+                        pro.updateProgressBar(25);
                         index = 0;
                         minindex = 0;
                         startAddress = 0x880200;
@@ -2507,7 +2507,7 @@ namespace DcrWpf
                     }
                     else if (0x06 == buffer[0] && startAddress >= 0x880200 && startAddress < 0x880210)
                     {
-                        pro.updateGressBar(26);
+                        pro.updateProgressBar(26);
                         index = 0;
                         minindex = 0;
                         startAddress = 0x900000;
@@ -2563,7 +2563,7 @@ namespace DcrWpf
                         }
                         else
                         {
-                            pro.updateGressBar(35);
+                            pro.updateProgressBar(35);
                             index = 0;
                             minindex = 0;
                             startAddress = 0x91A000;
@@ -2621,7 +2621,7 @@ namespace DcrWpf
                         }
                         else
                         {
-                            pro.updateGressBar(40);
+                            pro.updateProgressBar(40);
                             index = 0;
                             minindex = 0;
                             startAddress = 0x940000;
@@ -2629,7 +2629,7 @@ namespace DcrWpf
 
                             if (Globals.contactsDataFinds.Count == 0)
                             {
-                                pro.updateGressBar(45);
+                                pro.updateProgressBar(45);
                                 index = 0;
                                 minindex = 0;
                                 startAddress = 0x980000;
@@ -2711,7 +2711,7 @@ namespace DcrWpf
                         }
                         else
                         {
-                            pro.updateGressBar(45);
+                            pro.updateProgressBar(45);
                             index = 0;
                             minindex = 0;
                             startAddress = 0x980000;
@@ -2771,7 +2771,7 @@ namespace DcrWpf
                         }
                         else
                         {
-                            pro.updateGressBar(50);
+                            pro.updateProgressBar(50);
                             index = 0;
                             minindex = 0;
                             startAddress = 0x99A000;
@@ -2823,7 +2823,7 @@ namespace DcrWpf
                         }
                         else
                         {
-                            pro.updateGressBar(55);
+                            pro.updateProgressBar(55);
                             index = 0;
                             minindex = 0;
                             startAddress = 0x99A020;
@@ -2883,7 +2883,7 @@ namespace DcrWpf
                         }
                         else
                         {
-                            pro.updateGressBar(60);
+                            pro.updateProgressBar(60);
                             index = 0;
                             minindex = 0;
                             startAddress = 0xA00000;
@@ -2939,7 +2939,7 @@ namespace DcrWpf
                         }
                         else
                         {
-                            pro.updateGressBar(60);
+                            pro.updateProgressBar(60);
                             index = 0;
                             minindex = 0;
                             startAddress = 0xA00000;
@@ -2981,7 +2981,7 @@ namespace DcrWpf
                     }
                     else if (0x06 == buffer[0] && startAddress >= 0xA00000 && startAddress < 0xA0000D)
                     {
-                        pro.updateGressBar(70);
+                        pro.updateProgressBar(70);
                         index = 0;
                         startAddress = 0xA00800;
 
@@ -3034,7 +3034,7 @@ namespace DcrWpf
                         {
                             index = 0;
                             minindex = 0;
-                            pro.updateGressBar(75);
+                            pro.updateProgressBar(75);
 
                             // 公用加密参数
 
@@ -3094,7 +3094,7 @@ namespace DcrWpf
                         }
                         else
                         {
-                            pro.updateGressBar(85);
+                            pro.updateProgressBar(85);
                             minindex = 0;
                             index = 0;
                             startAddress = 0xE01000;
@@ -3129,7 +3129,7 @@ namespace DcrWpf
                     }
                     else if (0x06 == buffer[0] && startAddress >= 0xE01000 && startAddress < 0xE01010)
                     {
-                        pro.updateGressBar(100);
+                        pro.updateProgressBar(100);
                         index = 0;
                         minindex = 0;
                         buffer.Clear();
@@ -3151,7 +3151,7 @@ namespace DcrWpf
                         {
                         }
                         MessageBox.Show((string)this.FindResource("diadog_write_success"));
-                        pro.closeGressBar();
+                        pro.closeProgressBar();
                         return;
                     }
 

@@ -13,7 +13,7 @@ namespace DcrWpf
             InitializeComponent();
         }
 
-        public void updateGressBar(int value)
+        public void updateProgressBar(int value)
         {
             Dispatcher.Invoke(new Action(() =>
             {
@@ -22,7 +22,7 @@ namespace DcrWpf
             }));
         }
 
-        public void closeGressBar()
+        public void closeProgressBar()
         {
             Dispatcher.Invoke(new Action(Close));
         }
