@@ -199,7 +199,7 @@ namespace DcrWpf
                             (container as TreeViewItem).ExpandSubtree();
                         }
                     }
-                    channeljm();
+                    showChannelView();
                 }
                 foreach (DcrWpf.domain.Windows win in Globals.all_Window)
                 {
@@ -334,7 +334,7 @@ namespace DcrWpf
                             (container as TreeViewItem).ExpandSubtree();
                         }
                     }
-                    channeljm();
+                    showChannelView();
                 }
 
                 foreach (DcrWpf.domain.Windows win in Globals.all_Window)
@@ -489,7 +489,7 @@ namespace DcrWpf
                 }
                 grid1.CanUserSortColumns = false;
                 grid2.CanUserSortColumns = false;
-                channeljm();
+                showChannelView();
                 WindowsFormsApplication1.Globals.createValidGroupContact();
             }
 
@@ -497,7 +497,7 @@ namespace DcrWpf
         /// <summary>
         /// 初始化频道界面
         /// </summary>
-        void channeljm1()
+        void showReadChannelView()
         {
             grid1.Dispatcher.Invoke(new Action(() =>
                     {
@@ -946,7 +946,7 @@ namespace DcrWpf
         /// <summary>
         /// 频道界面
         /// </summary>
-        private void channeljm()
+        private void showChannelView()
         {
 
 
@@ -996,9 +996,9 @@ namespace DcrWpf
             string FilePath = AppDomain.CurrentDomain.BaseDirectory + "\\" + "Dcr-data.dat";
             File.Copy(OldFilePath, FilePath, true);
 
-            int stroageFlag = 0;
+            int storageFlag = 0;
             Config.SetConfigValue("storagepath", "");
-            AllFileSerial.loadFromFile(AppDomain.CurrentDomain.BaseDirectory, "", stroageFlag);
+            AllFileSerial.loadFromFile(AppDomain.CurrentDomain.BaseDirectory, "", storageFlag);
         }
 
         /// <summary>
@@ -1007,33 +1007,33 @@ namespace DcrWpf
         private void loadData()
         {
             string storagepath;
-            String storagepathpath = "";
+            String storageFilePath = "";
             string fileName = "";
             try
             {
-                int stroageFlag = 0;
+                int storageFlag = 0;
                 if ("".Equals(Config.getItem("storagepath")) || Config.getItem("storagepath") == null)
                 {
                     storagepath = AppDomain.CurrentDomain.BaseDirectory;
-                    stroageFlag = 0;
+                    storageFlag = 0;
                 }
                 else
                 {
-                    storagepathpath = Config.getItem("storagepath");
-                    storagepath = storagepathpath.Substring(0, storagepathpath.LastIndexOf("\\"));
-                    fileName = storagepathpath.Substring(storagepathpath.LastIndexOf("\\") + 1, storagepathpath.Length - storagepathpath.LastIndexOf("\\") - 1);
-                    stroageFlag = 1;
+                    storageFilePath = Config.getItem("storagepath");
+                    storagepath = storageFilePath.Substring(0, storageFilePath.LastIndexOf("\\"));
+                    fileName = storageFilePath.Substring(storageFilePath.LastIndexOf("\\") + 1, storageFilePath.Length - storageFilePath.LastIndexOf("\\") - 1);
+                    storageFlag = 1;
 
                 }
-                bool b = AllFileSerial.loadFromFile(storagepath, fileName, stroageFlag);
+                bool b = AllFileSerial.loadFromFile(storagepath, fileName, storageFlag);
                 if (!b)
                 {
-                    redis();
+                    chooseDataFile();
                 }
             }
             catch (Exception ex)
             {
-                redis();
+                chooseDataFile();
             }
 
         }
@@ -1041,10 +1041,10 @@ namespace DcrWpf
         /// <summary>
         /// 重新读取数据线
         /// </summary>
-        private void redis()
+        private void chooseDataFile()
         {
             string storagepath;
-            String storagepathpath;
+            String storageFilePath;
             string fileName;
             OpenFileDialog ofd = new OpenFileDialog();
             ofd.InitialDirectory = "D:\\";
@@ -1052,9 +1052,9 @@ namespace DcrWpf
             if (ofd.ShowDialog() == true)
             {
                 Config.SetConfigValue("storagepath", ofd.FileName);
-                storagepathpath = ofd.FileName;
-                storagepath = storagepathpath.Substring(0, storagepathpath.LastIndexOf("\\"));
-                fileName = storagepathpath.Substring(storagepathpath.LastIndexOf("\\") + 1, storagepathpath.Length - storagepathpath.LastIndexOf("\\") - 1);
+                storageFilePath = ofd.FileName;
+                storagepath = storageFilePath.Substring(0, storageFilePath.LastIndexOf("\\"));
+                fileName = storageFilePath.Substring(storageFilePath.LastIndexOf("\\") + 1, storageFilePath.Length - storageFilePath.LastIndexOf("\\") - 1);
                 bool opened = false;
                 try
                 {
@@ -2242,7 +2242,7 @@ namespace DcrWpf
                             MessageBox.Show((string)this.FindResource("diadog_read_success"));
                             pro.closeProgressBar();
 
-                            channeljm1();
+                            showReadChannelView();
                             return;
                         }
                         else
@@ -3737,9 +3737,9 @@ namespace DcrWpf
             }
             else
             {
-                String storagepathpath = Config.getItem("storagepath");
-                storagepath = storagepathpath.Substring(0, storagepathpath.LastIndexOf("\\"));
-                string fileName = storagepathpath.Substring(storagepathpath.LastIndexOf("\\") + 1, storagepathpath.Length - storagepathpath.LastIndexOf("\\") - 1);
+                String storageFilePath = Config.getItem("storagepath");
+                storagepath = storageFilePath.Substring(0, storageFilePath.LastIndexOf("\\"));
+                string fileName = storageFilePath.Substring(storageFilePath.LastIndexOf("\\") + 1, storageFilePath.Length - storageFilePath.LastIndexOf("\\") - 1);
                 AllFileSerial.saveToFile(storagepath, fileName);
             }
 
@@ -4262,9 +4262,9 @@ namespace DcrWpf
                     }
                     else
                     {
-                        String storagepathpath = Config.getItem("storagepath");
-                        storagepath = storagepathpath.Substring(0, storagepathpath.LastIndexOf("\\"));
-                        string fileName = storagepathpath.Substring(storagepathpath.LastIndexOf("\\") + 1, storagepathpath.Length - storagepathpath.LastIndexOf("\\") - 1);
+                        String storageFilePath = Config.getItem("storagepath");
+                        storagepath = storageFilePath.Substring(0, storageFilePath.LastIndexOf("\\"));
+                        string fileName = storageFilePath.Substring(storageFilePath.LastIndexOf("\\") + 1, storageFilePath.Length - storageFilePath.LastIndexOf("\\") - 1);
                         AllFileSerial.saveToFile(storagepath, fileName);
                     }
                     MessageBox.Show((string)this.FindResource("diadog_save_success"));
