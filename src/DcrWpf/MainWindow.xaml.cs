@@ -1567,7 +1567,7 @@ namespace DcrWpf
                             int b = _bodychannelInfo.data[0] & (int)Math.Pow(2, i - readChannelCount * 8);
                             if (b > 0) b = 1;
                             if (i < 98)
-                                Globals.chancaleAddress_AR[i].isVialid = b;
+                                Globals.channelAddress_AR[i].isVialid = b;
                         }
                         readChannelCount++;
                         startAddress++;
@@ -1606,7 +1606,7 @@ namespace DcrWpf
                             int b = _bodychannelInfo.data[0] & (int)Math.Pow(2, i - readChannelCount * 8);
                             if (b > 0) b = 1;
                             if (i < 98)
-                                Globals.chancaleAddress_AR[i].isScanVailid = b;
+                                Globals.channelAddress_AR[i].isScanVailid = b;
                         }
                         readChannelCount++;
                         startAddress++;
@@ -1618,10 +1618,10 @@ namespace DcrWpf
                         channelByte.Clear();
                         readChannelCount = 0;
                         // 将结构体数组升序排列
-                        Array.Sort(Globals.chancaleAddress_AR);
+                        Array.Sort(Globals.channelAddress_AR);
 
-                        startAddress = Globals.chancaleAddress_AR[readChannelCount].startAddress;
-                        currentChannel = Globals.chancaleAddress_AR[readChannelCount].flag;
+                        startAddress = Globals.channelAddress_AR[readChannelCount].startAddress;
+                        currentChannel = Globals.channelAddress_AR[readChannelCount].flag;
                         writeData_byTimer(SendCmd(0x52, 0x10, startAddress));
                         pro.updateProgressBar(2);
                         return;
@@ -1666,14 +1666,14 @@ namespace DcrWpf
                         channelByte.Clear();
 
                         if (index < 98)
-                            startAddress = Globals.chancaleAddress_AR[index].startAddress;
+                            startAddress = Globals.channelAddress_AR[index].startAddress;
                         channelData = null;
                     }
 
-                    if (index < 98 && Globals.chancaleAddress_AR.Length > index)
+                    if (index < 98 && Globals.channelAddress_AR.Length > index)
                     {
                         buffer.Clear();
-                        currentChannel = Globals.chancaleAddress_AR[index].flag;
+                        currentChannel = Globals.channelAddress_AR[index].flag;
                         writeData_byTimer(SendCmd(0x52, 0x10, startAddress));
                         return;
                     }
@@ -2312,7 +2312,7 @@ namespace DcrWpf
                                 Win32Native.SetParent(fc.Handle, p.Handle);
                             }
                         });
-                        startAddress = Globals.chancaleAddress_AR[index].startAddress;
+                        startAddress = Globals.channelAddress_AR[index].startAddress;
                         datas = new MyStrute.Channel_Strue();
                         datas = ChanneStrus2Domain.convert1(Globals.channelDatas[index], 0);
                         object_Bytes = BytesConverter.StructToBytes(datas);
@@ -2332,8 +2332,8 @@ namespace DcrWpf
                         }
                         if (index < 98)
                         {
-                            startAddress = (uint)(Globals.chancaleAddress_AR[index].startAddress + 16 * minindex);
-                            if (Globals.chancaleAddress_AR[index].VailidAddressBit > 0 && index < 97)
+                            startAddress = (uint)(Globals.channelAddress_AR[index].startAddress + 16 * minindex);
+                            if (Globals.channelAddress_AR[index].VailidAddressBit > 0 && index < 97)
                             {
                                 datas = new MyStrute.Channel_Strue();
                                 datas = ChanneStrus2Domain.convert1(Globals.channelDatas[index], 0);
@@ -2357,7 +2357,7 @@ namespace DcrWpf
                             {
                                 for (int j = 0; j < 8; j++)
                                     if (8 * i + j < 98)
-                                        b[i] = (byte)(b[i] + Globals.chancaleAddress_AR[8 * i + j].VailidAddressBit);
+                                        b[i] = (byte)(b[i] + Globals.channelAddress_AR[8 * i + j].VailidAddressBit);
                             }
                             buffer.Clear();
                             writeData_byTimer(writeData16(startAddress, b, 16));
@@ -2376,7 +2376,7 @@ namespace DcrWpf
                             minindex = 3;
                         }
 
-                        startAddress = (uint)(Globals.chancaleAddress_AR[index].startAddress + 16 * minindex);
+                        startAddress = (uint)(Globals.channelAddress_AR[index].startAddress + 16 * minindex);
                         datas = new MyStrute.Channel_Strue();
                         datas = ChanneStrus2Domain.convert1(Globals.channelDatas[index], 0);
                         object_Bytes = BytesConverter.StructToBytes(datas);
@@ -2399,7 +2399,7 @@ namespace DcrWpf
                         {
                             for (int j = 0; j < 8; j++)
                                 if (8 * i + j < 98)
-                                    b[i] = (byte)(b[i] + Globals.chancaleAddress_AR[8 * i + j].ScanAddressBit);
+                                    b[i] = (byte)(b[i] + Globals.channelAddress_AR[8 * i + j].ScanAddressBit);
 
                         }
                         buffer.Clear();
@@ -2436,7 +2436,7 @@ namespace DcrWpf
                             {
                                 for (int j = 0; j < 8; j++)
                                     if (8 * i + j < 98)
-                                        b[i] = (byte)(b[i] + Globals.chancaleAddress_AR[8 * i + j].ScanAddressBit);
+                                        b[i] = (byte)(b[i] + Globals.channelAddress_AR[8 * i + j].ScanAddressBit);
                             }
                         }
                         else
@@ -2445,7 +2445,7 @@ namespace DcrWpf
                             {
                                 for (int j = 0; j < 8; j++)
                                     if (8 * i + j < 98)
-                                        b[i] = (byte)(b[i] + Globals.chancaleAddress_AR[8 * i + j].VailidAddressBit);
+                                        b[i] = (byte)(b[i] + Globals.channelAddress_AR[8 * i + j].VailidAddressBit);
                             }
                         }
                         buffer.Clear();
@@ -3186,11 +3186,11 @@ namespace DcrWpf
         private byte[] SendCmd(int cmd, byte dataLength, uint address)
         {
             byte[] address_bytes = BitConverter.GetBytes(address);
-            byte[] addrese = new byte[] {address_bytes[3],address_bytes[2],address_bytes[1],address_bytes[0]};
+            byte[] addressBytes = new byte[] {address_bytes[3],address_bytes[2],address_bytes[1],address_bytes[0]};
             MyStrute.ReadCmd m = new MyStrute.ReadCmd(){
                 command=(byte)cmd,
-                address = addrese,
-                dataLenght = dataLength
+                address = addressBytes,
+                dataLength = dataLength
             };
             return BytesConverter.StructToBytes(m);
         }
@@ -3199,25 +3199,25 @@ namespace DcrWpf
         /// </summary>
         /// <param name="address"></param>
         /// <param name="data"></param>
-        /// <param name="dataLenght"></param>
+        /// <param name="dataLength"></param>
         /// <returns></returns>
-        private byte[] writeData16(uint address, byte[] data, byte dataLenght)
+        private byte[] writeData16(uint address, byte[] data, byte dataLength)
         {
             byte[] address_bytes = BitConverter.GetBytes(address);
-            MyStrute.WriteCmd16 wrtiCmd16 = new MyStrute.WriteCmd16();
-            wrtiCmd16.command = 0x57;
-            wrtiCmd16.comEnd = 0x6;
-            wrtiCmd16.data = data;
-            wrtiCmd16.dataLength = 0x10;
-            wrtiCmd16.address = new byte[] { address_bytes[3], address_bytes[2], address_bytes[1], address_bytes[0] };
+            MyStrute.WriteCmd16 writeCmd16 = new MyStrute.WriteCmd16();
+            writeCmd16.command = 0x57;
+            writeCmd16.comEnd = 0x6;
+            writeCmd16.data = data;
+            writeCmd16.dataLength = 0x10;
+            writeCmd16.address = new byte[] { address_bytes[3], address_bytes[2], address_bytes[1], address_bytes[0] };
 
             List<Byte> aa = new List<byte>();
-            aa.AddRange(wrtiCmd16.address);
-            aa.Add(wrtiCmd16.dataLength);
-            aa.AddRange(wrtiCmd16.data);
+            aa.AddRange(writeCmd16.address);
+            aa.Add(writeCmd16.dataLength);
+            aa.AddRange(writeCmd16.data);
 
-            wrtiCmd16.crc = BytesConverter.SumCheck(aa.ToArray());
-            return BytesConverter.StructToBytes(wrtiCmd16);
+            writeCmd16.crc = BytesConverter.SumCheck(aa.ToArray());
+            return BytesConverter.StructToBytes(writeCmd16);
         }
 
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)

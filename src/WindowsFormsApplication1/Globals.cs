@@ -36,7 +36,7 @@ namespace WindowsFormsApplication1
 
         public static byte[] commSendTitle = { 0X02 };
 
-        public static byte[] commSendChanle = { 82, 0, 128, 0, 0, 16 };
+        public static byte[] commSendChannel = { 82, 0, 128, 0, 0, 16 };
 
         public static byte[] commSendEnd = { 0X45, 0X4E, 0X44 };
 
@@ -57,7 +57,7 @@ namespace WindowsFormsApplication1
         /// <summary>
         /// One slot per channel: 0–96 are the regular channels and 97 the common channel.
         /// </summary>
-        public static domain.ChannelAddress[] chancaleAddress_AR = new domain.ChannelAddress[98];
+        public static domain.ChannelAddress[] channelAddress_AR = new domain.ChannelAddress[98];
 
         public static domain.EnctyAddress[] enctyAddress1_AR = new domain.EnctyAddress[32];
 
@@ -273,15 +273,15 @@ namespace WindowsFormsApplication1
         }
 
         /// <summary>
-        /// lenght &gt; 0 rebuilds the write list and the valid flags from contactsDatas. lenght ==
+        /// length &gt; 0 rebuilds the write list and the valid flags from contactsDatas. length ==
         /// 0 clears contactsDatas and lays out the addresses with no valid bits. A negative value
         /// only empties the address table.
         /// </summary>
-        public static void init_ContactAdd(int lenght)
+        public static void init_ContactAdd(int length)
         {
             Array.Clear(Globals.contactAddress_AR, 0, 1024);
             int tem = (int)0;
-            if (lenght > 0)
+            if (length > 0)
             {
                 Globals.writeContactsDatas.Clear();
                 // Keeps only entries whose Id is not the empty string, so writeContactsDatas is a
@@ -334,7 +334,7 @@ namespace WindowsFormsApplication1
             }
             // On this path no valid bits are set, and all 1024 slots get addresses, including
             // 1000–1023.
-            if (lenght == 0)
+            if (length == 0)
             {
                 Globals.contactsDatas.Clear();
                 for (int i = 0; i < 1024; i++)
@@ -513,7 +513,7 @@ namespace WindowsFormsApplication1
                 convert1();
             }
                        
-            Array.Clear(Globals.chancaleAddress_AR, 0, 98);
+            Array.Clear(Globals.channelAddress_AR, 0, 98);
             int tem = (int)0;
             for (int i = 0; i < 98; i++)
             {
@@ -562,7 +562,7 @@ namespace WindowsFormsApplication1
                         temp.ScanAddressBit = 0;
                     }
                 }
-                Globals.chancaleAddress_AR[i] = temp;
+                Globals.channelAddress_AR[i] = temp;
                 temp = null;
             }
             // Fires for any positive flag. An empty emergency code becomes 0; any other text goes
@@ -674,12 +674,12 @@ namespace WindowsFormsApplication1
 
 
         /// <summary>
-        /// lenght == 0 empties enctyDatas1 so every slot comes out invalid. Otherwise an entry is
+        /// length == 0 empties enctyDatas1 so every slot comes out invalid. Otherwise an entry is
         /// valid when it exists and its EmgData is not empty.
         /// </summary>
-        public static void init_EnctyAdd1(int lenght)
+        public static void init_EnctyAdd1(int length)
         {
-            if (lenght == 0)
+            if (length == 0)
             {
                 Globals.enctyDatas1.Clear();
             }
@@ -821,7 +821,7 @@ namespace WindowsFormsApplication1
 
         /// <summary>
         /// Builds all 98 channelDataExtends entries from channelDatas. The Vailid and ScanVailid
-        /// flags come from chancaleAddress_AR, so that table must already be built or a null slot
+        /// flags come from channelAddress_AR, so that table must already be built or a null slot
         /// throws.
         /// </summary>
         public static void convert(string channelType, string channelType1, string enctyType,string enctyType1, string name)
@@ -868,9 +868,9 @@ namespace WindowsFormsApplication1
                     temp.U8_nop2 = channelDatas[i].U8_nop2;
                     temp.U8_ovie = channelDatas[i].U8_ovie;
                     temp.Wm_Nop = channelDatas[i].Wm_Nop;
-                    // readRadio has sorted chancaleAddress_AR, so the channel's slot is found by its flag.
-                    temp.Vailid = (byte)chancaleAddress_AR.First(a => a.flag == i).isVialid;
-                    temp.ScanVailid = (byte)chancaleAddress_AR.First(a => a.flag == i).isScanVailid;
+                    // readRadio has sorted channelAddress_AR, so the channel's slot is found by its flag.
+                    temp.Vailid = (byte)channelAddress_AR.First(a => a.flag == i).isVialid;
+                    temp.ScanVailid = (byte)channelAddress_AR.First(a => a.flag == i).isScanVailid;
                     Globals.channelDataExtends[i] = temp;
                 }
 

@@ -103,11 +103,11 @@ public class ConverterTests
         for (int i = 0; i < 98; i++)
             Globals.channelDataExtends[i] = new ChannelDataExtend { Vailid = 1, ScanVailid = (byte)(i == 17 ? 1 : 0), U_16Name = "CH" + i };
         Globals.init_ChannelAdd(1);
-        Assert.Equal(0x800440u, Globals.chancaleAddress_AR[17].startAddress);
-        Assert.Equal(0x802002, Globals.chancaleAddress_AR[17].VailidAddress);
-        Assert.Equal(0x802012, Globals.chancaleAddress_AR[17].ScanAddress);
-        Assert.Equal(0x02, Globals.chancaleAddress_AR[17].ScanAddressBit);
-        Assert.Equal(0, Globals.chancaleAddress_AR[18].ScanAddressBit);
+        Assert.Equal(0x800440u, Globals.channelAddress_AR[17].startAddress);
+        Assert.Equal(0x802002, Globals.channelAddress_AR[17].VailidAddress);
+        Assert.Equal(0x802012, Globals.channelAddress_AR[17].ScanAddress);
+        Assert.Equal(0x02, Globals.channelAddress_AR[17].ScanAddressBit);
+        Assert.Equal(0, Globals.channelAddress_AR[18].ScanAddressBit);
         Assert.Equal("CH96", Globals.channelDatas[96].U_16Name);
 
         Globals.enctyDatas1 = new List<EnctyData> { new EnctyData { EmgData = "1" }, new EnctyData() };
@@ -132,10 +132,10 @@ public class ConverterTests
     public void ChannelsReadFromTheRadioKeepTheirOwnValidAndScanFlags()
     {
         Globals.init_ChannelAdd(0);
-        Globals.chancaleAddress_AR[3].isVialid = 1;
-        Globals.chancaleAddress_AR[3].isScanVailid = 1;
-        Globals.chancaleAddress_AR[40].isVialid = 1;
-        Array.Sort(Globals.chancaleAddress_AR); // as readRadio does before it reads the channels
+        Globals.channelAddress_AR[3].isVialid = 1;
+        Globals.channelAddress_AR[3].isScanVailid = 1;
+        Globals.channelAddress_AR[40].isVialid = 1;
+        Array.Sort(Globals.channelAddress_AR); // as readRadio does before it reads the channels
         for (int i = 0; i < 98; i++)
             Globals.channelDatas[i] = new ChannelData { U8_emgCode = "0" };
         Globals.convert("normal", "common", "e", "e1", "n");

@@ -404,7 +404,7 @@ namespace WindowsFormsApplication1.domain
            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
            public byte[] address;
 
-           public byte dataLenght;
+           public byte dataLength;
        }
 
        public struct WriteCmd1
