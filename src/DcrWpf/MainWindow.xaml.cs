@@ -1567,7 +1567,7 @@ namespace DcrWpf
                             int b = _bodychannelInfo.data[0] & (int)Math.Pow(2, i - readChannelCount * 8);
                             if (b > 0) b = 1;
                             if (i < 98)
-                                Globals.channelAddress_AR[i].isVialid = b;
+                                Globals.channelAddress_AR[i].isValid = b;
                         }
                         readChannelCount++;
                         startAddress++;
@@ -1606,7 +1606,7 @@ namespace DcrWpf
                             int b = _bodychannelInfo.data[0] & (int)Math.Pow(2, i - readChannelCount * 8);
                             if (b > 0) b = 1;
                             if (i < 98)
-                                Globals.channelAddress_AR[i].isScanVailid = b;
+                                Globals.channelAddress_AR[i].isScanValid = b;
                         }
                         readChannelCount++;
                         startAddress++;
@@ -1722,7 +1722,7 @@ namespace DcrWpf
                             {
                                 int b = by[i] & (int)Math.Pow(2, j);
                                 if (b > 0) b = 1;
-                                Globals.enctyAddress1_AR[i * 8 + j].isVialid = b;
+                                Globals.enctyAddress1_AR[i * 8 + j].isValid = b;
                             }
                         }
                         // 录电台加密
@@ -1776,7 +1776,7 @@ namespace DcrWpf
                         enctyData = null;
                     }
 
-                    if (Globals.enctyAddress1_AR.Length > index && Globals.enctyAddress1_AR[index].isVialid > 0)
+                    if (Globals.enctyAddress1_AR.Length > index && Globals.enctyAddress1_AR[index].isValid > 0)
                     {
                         buffer.Clear();
                         writeData_byTimer(SendCmd(0x52, 0x10, startAddress));
@@ -1893,7 +1893,7 @@ namespace DcrWpf
                         {
                             b = _bodychannelInfo.data[0] & (int)Math.Pow(2, i - readChannelCount * 8);
                             if (b > 0) b = 1;
-                            Globals.contactAddress_AR[i].isVialid = b;
+                            Globals.contactAddress_AR[i].isValid = b;
                         }
                         readChannelCount++;
                     }
@@ -1943,7 +1943,7 @@ namespace DcrWpf
                         Globals.contactsDatas.Add(channelData);
                         channelByte.Clear();
                         channelData = null;
-                        if (Globals.contactAddress_AR[index].isVialid == 0)
+                        if (Globals.contactAddress_AR[index].isValid == 0)
                         {
                             pro.updateProgressBar(50);
 
@@ -1993,7 +1993,7 @@ namespace DcrWpf
                         Globals.contactsDataFinds.Add(channelData);
                         channelByte.Clear();
                         channelData = null;
-                        if (Globals.contactAddress_AR[index].isVialid == 0)
+                        if (Globals.contactAddress_AR[index].isValid == 0)
                         {
                             pro.updateProgressBar(60);
                             // 群组通讯录
@@ -2042,7 +2042,7 @@ namespace DcrWpf
                         {
                             b = _bodychannelInfo.data[0] & (int)Math.Pow(2, i - readChannelCount * 8);
                             if (b > 0) b = 1;
-                            Globals.groupContactAddress_AR[i].isVialid = b;
+                            Globals.groupContactAddress_AR[i].isValid = b;
                         }
                         readChannelCount++;
                     }
@@ -2091,7 +2091,7 @@ namespace DcrWpf
                         Globals.groupContactsDatas.Add(channelData);
                         channelByte.Clear();
                         channelData = null;
-                        if (Globals.groupContactAddress_AR[index].isVialid == 0)
+                        if (Globals.groupContactAddress_AR[index].isValid == 0)
                         {
                             pro.updateProgressBar(70);
                             index = 0;
@@ -2166,7 +2166,7 @@ namespace DcrWpf
                         {
                             b = _bodychannelInfo.data[0] & (int)Math.Pow(2, i - readChannelCount * 8);
                             if (b > 0) b = 1;
-                            Globals.msgAddress_AR[i].isVialid = b;
+                            Globals.msgAddress_AR[i].isValid = b;
                         }
                         readChannelCount++;
                     }
@@ -2214,7 +2214,7 @@ namespace DcrWpf
                         Globals.msgDatas.Add(channelData);
                         channelByte.Clear();
                         channelData = null;
-                        if (Globals.msgAddress_AR[index].isVialid == 0)
+                        if (Globals.msgAddress_AR[index].isValid == 0)
                         {
                             pro.updateProgressBar(100);
                             // 频道界面
@@ -2333,7 +2333,7 @@ namespace DcrWpf
                         if (index < 98)
                         {
                             startAddress = (uint)(Globals.channelAddress_AR[index].startAddress + 16 * minindex);
-                            if (Globals.channelAddress_AR[index].VailidAddressBit > 0 && index < 97)
+                            if (Globals.channelAddress_AR[index].ValidAddressBit > 0 && index < 97)
                             {
                                 datas = new MyStrute.Channel_Strue();
                                 datas = ChanneStrus2Domain.convert1(Globals.channelDatas[index], 0);
@@ -2357,7 +2357,7 @@ namespace DcrWpf
                             {
                                 for (int j = 0; j < 8; j++)
                                     if (8 * i + j < 98)
-                                        b[i] = (byte)(b[i] + Globals.channelAddress_AR[8 * i + j].VailidAddressBit);
+                                        b[i] = (byte)(b[i] + Globals.channelAddress_AR[8 * i + j].ValidAddressBit);
                             }
                             buffer.Clear();
                             writeData_byTimer(writeData16(startAddress, b, 16));
@@ -2445,7 +2445,7 @@ namespace DcrWpf
                             {
                                 for (int j = 0; j < 8; j++)
                                     if (8 * i + j < 98)
-                                        b[i] = (byte)(b[i] + Globals.channelAddress_AR[8 * i + j].VailidAddressBit);
+                                        b[i] = (byte)(b[i] + Globals.channelAddress_AR[8 * i + j].ValidAddressBit);
                             }
                         }
                         buffer.Clear();
@@ -2574,7 +2574,7 @@ namespace DcrWpf
                                 for (int i = 0; i < 16; i++)
                                 {
                                     for (int j = 0; j < 8; j++)
-                                        member_bytes[i] = (byte)(member_bytes[i] + Globals.contactAddress_AR[(uint)index * 128 + (uint)8 * i + j].VailidAddressBit);
+                                        member_bytes[i] = (byte)(member_bytes[i] + Globals.contactAddress_AR[(uint)index * 128 + (uint)8 * i + j].ValidAddressBit);
                                 }
 
                                 buffer.Clear();
@@ -2612,7 +2612,7 @@ namespace DcrWpf
                             for (int i = 0; i < 16; i++)
                             {
                                 for (int j = 0; j < 8; j++)
-                                    member_bytes[i] = (byte)(member_bytes[i] + Globals.contactAddress_AR[128 * index + i * 8 + j].VailidAddressBit);
+                                    member_bytes[i] = (byte)(member_bytes[i] + Globals.contactAddress_AR[128 * index + i * 8 + j].ValidAddressBit);
                             }
 
                             buffer.Clear();
@@ -2676,7 +2676,7 @@ namespace DcrWpf
                         for (int i = 0; i < 16; i++)
                         {
                             for (int j = 0; j < 8; j++)
-                                member_bytes[i] = (byte)(member_bytes[i] + Globals.contactAddress_AR[(uint)128 * index + (uint)8 * i + j].VailidAddressBit);
+                                member_bytes[i] = (byte)(member_bytes[i] + Globals.contactAddress_AR[(uint)128 * index + (uint)8 * i + j].ValidAddressBit);
                         }
                         buffer.Clear();
                         writeData_byTimer(writeData16(startAddress, member_bytes, 16));
@@ -2779,7 +2779,7 @@ namespace DcrWpf
                             for (int i = 0; i < 16; i++)
                             {
                                 for (int j = 0; j < 8; j++)
-                                    member_bytes[i] = (byte)(member_bytes[i] + Globals.groupContactAddress_AR[8 * i + j].VailidAddressBit);
+                                    member_bytes[i] = (byte)(member_bytes[i] + Globals.groupContactAddress_AR[8 * i + j].ValidAddressBit);
                             }
                             buffer.Clear();
                             writeData_byTimer(writeData16(startAddress, member_bytes, 16));
@@ -2815,7 +2815,7 @@ namespace DcrWpf
                             for (int i = 0; i < 16; i++)
                             {
                                 for (int j = 0; j < 8; j++)
-                                    member_bytes[i] = (byte)(member_bytes[i] + Globals.groupContactAddress_AR[128 * index + 8 * i + j].VailidAddressBit);
+                                    member_bytes[i] = (byte)(member_bytes[i] + Globals.groupContactAddress_AR[128 * index + 8 * i + j].ValidAddressBit);
                             }
                             buffer.Clear();
                             writeData_byTimer(writeData16(startAddress, member_bytes, 16));
@@ -2848,7 +2848,7 @@ namespace DcrWpf
                         for (int i = 0; i < 16; i++)
                         {
                             for (int j = 0; j < 8; j++)
-                                member_bytes[i] = (byte)(member_bytes[i] + Globals.groupContactAddress_AR[128 * index + 8 * i + j].VailidAddressBit);
+                                member_bytes[i] = (byte)(member_bytes[i] + Globals.groupContactAddress_AR[128 * index + 8 * i + j].ValidAddressBit);
                         }
                         buffer.Clear();
                         writeData_byTimer(writeData16(startAddress, member_bytes, 16));
@@ -2891,7 +2891,7 @@ namespace DcrWpf
                             for (int i = 0; i < 13; i++)
                             {
                                 for (int j = 0; j < 8; j++)
-                                    member_bytes[i] = (byte)(member_bytes[i] + Globals.msgAddress_AR[8 * i + j].VailidAddressBit);
+                                    member_bytes[i] = (byte)(member_bytes[i] + Globals.msgAddress_AR[8 * i + j].ValidAddressBit);
                             }
                             buffer.Clear();
                             writeData_byTimer(writeData16(startAddress, member_bytes, 16));
@@ -2947,7 +2947,7 @@ namespace DcrWpf
                             for (int i = 0; i < 13; i++)
                             {
                                 for (int j = 0; j < 8; j++)
-                                    member_bytes[i] = (byte)(member_bytes[i] + Globals.msgAddress_AR[8 * i + j].VailidAddressBit);
+                                    member_bytes[i] = (byte)(member_bytes[i] + Globals.msgAddress_AR[8 * i + j].ValidAddressBit);
                             }
                             buffer.Clear();
                             writeData_byTimer(writeData16(startAddress, member_bytes, 16));
@@ -3003,7 +3003,7 @@ namespace DcrWpf
                         for (int i = 0; i < 13; i++)
                         {
                             for (int j = 0; j < 8; j++)
-                                member_bytes[i] = (byte)(member_bytes[i] + Globals.msgAddress_AR[8 * i + j].VailidAddressBit);
+                                member_bytes[i] = (byte)(member_bytes[i] + Globals.msgAddress_AR[8 * i + j].ValidAddressBit);
                         }
                         buffer.Clear();
                         writeData_byTimer(writeData16(startAddress, member_bytes, 16));

@@ -308,17 +308,17 @@ namespace WindowsFormsApplication1
                         // and slot 999 reads 9543805 with bit 128.
                         if (i % 8 == 0)
                             tem++;
-                        temp.VailidAddress = (int)(9543680 + tem);
+                        temp.ValidAddress = (int)(9543680 + tem);
                         if (!"".Equals(Globals.contactsDatas[i].Id))
                         {
                              
-                            temp.isVialid = 1;
-                            temp.VailidAddressBit = (byte)Math.Pow(2, (i % 8));
+                            temp.isValid = 1;
+                            temp.ValidAddressBit = (byte)Math.Pow(2, (i % 8));
                         }
                         else
                         {
-                            temp.VailidAddressBit = 0;
-                            temp.isVialid = 0;
+                            temp.ValidAddressBit = 0;
+                            temp.isValid = 0;
                         }
 
                         Globals.contactAddress_AR[i] = temp;
@@ -343,7 +343,7 @@ namespace WindowsFormsApplication1
                     temp.startAddress = (uint)(9437184+i*64);
                     if (i % 8 == 0)
                             tem++;
-                    temp.VailidAddress = (int)(9543680+tem);
+                    temp.ValidAddress = (int)(9543680+tem);
                     Globals.contactAddress_AR[i] = temp;
                     temp = null;
                 }
@@ -461,8 +461,8 @@ namespace WindowsFormsApplication1
                     domain.MsgAddress temp = new domain.MsgAddress();
                     // Past the last message, so that sorting leaves slot 0 first when none is valid.
                     temp.startAddress = (uint)(10487808 + i * 256);
-                    temp.VailidAddressBit = 0;
-                    temp.isVialid = 0;
+                    temp.ValidAddressBit = 0;
+                    temp.isValid = 0;
 
                     Globals.msgAddress_AR[i] = temp;
                     temp = null;
@@ -477,18 +477,18 @@ namespace WindowsFormsApplication1
 
                     if (i % 8 == 0)
                         tem++;
-                    temp.VailidAddress = (int)(10485760 + tem);
+                    temp.ValidAddress = (int)(10485760 + tem);
                     // The Count test lets a list shorter than 100 work: slots past its end are
                     // simply marked invalid.
                     if (Globals.msgDatas.Count > i && !"".Equals(Globals.msgDatas[i].Test))
                     {
-                        temp.VailidAddressBit = (byte)Math.Pow(2, (i % 8));
-                        temp.isVialid = 1;
+                        temp.ValidAddressBit = (byte)Math.Pow(2, (i % 8));
+                        temp.isValid = 1;
                     }
                     else
                     {
-                        temp.VailidAddressBit = 0;
-                        temp.isVialid = 0;
+                        temp.ValidAddressBit = 0;
+                        temp.isValid = 0;
                     }
                     Globals.msgAddress_AR[i] = temp;
                     temp = null;
@@ -525,7 +525,7 @@ namespace WindowsFormsApplication1
                     tem++;
                 temp.flag = i;
 
-                temp.VailidAddress = (int)(8396800 + tem);
+                temp.ValidAddress = (int)(8396800 + tem);
                 // The scan flags sit 16 bytes above the valid flags. Slot 13 uses valid byte
                 // 8396801, scan byte 8396817 and bit 2^5 = 32.
                 temp.ScanAddress = (int)(8396816 + tem);
@@ -536,29 +536,29 @@ namespace WindowsFormsApplication1
                     {
                         if (Globals.channelDataExtends[i].Vailid == 1)
                         {
-                            temp.isVialid = 1;                          
+                            temp.isValid = 1;                          
 
-                            temp.VailidAddressBit = (byte)Math.Pow(2, i % 8);
+                            temp.ValidAddressBit = (byte)Math.Pow(2, i % 8);
                         }
                         else
                         {
-                            temp.VailidAddressBit = 0;
-                            temp.isVialid = 0;
+                            temp.ValidAddressBit = 0;
+                            temp.isValid = 0;
                         }
                         if (Globals.channelDataExtends[i].ScanVailid == 1)
                         {
-                            temp.isScanVailid = 1;
+                            temp.isScanValid = 1;
                             temp.ScanAddressBit = (byte)Math.Pow(2, i % 8);
                     }
                     else
                     {
                         temp.ScanAddressBit = 0;
-                        temp.isScanVailid = 0;
+                        temp.isScanValid = 0;
                     }
                     }
                     else
                     {
-                        temp.VailidAddressBit = 0;
+                        temp.ValidAddressBit = 0;
                         temp.ScanAddressBit = 0;
                     }
                 }
@@ -631,7 +631,7 @@ namespace WindowsFormsApplication1
                 // 8658962 (16 higher) and bit 2^4 = 16.
                 if ((i % 8 == 0)  && (i != 0))
                     tem++;                
-                temp.VailidAddress = (int)(8658944 + tem);
+                temp.ValidAddress = (int)(8658944 + tem);
                 temp.ScanAddress = (int)(8658960 + tem);
                 if (flag == 1)
                 {
@@ -640,28 +640,28 @@ namespace WindowsFormsApplication1
                     {
                         if (radioDataExtends[i].Vailid == 1)
                         {                       
-                            temp.isVialid = 1;
-                            temp.VailidAddressBit = (byte)Math.Pow(2, (i % 8));
+                            temp.isValid = 1;
+                            temp.ValidAddressBit = (byte)Math.Pow(2, (i % 8));
                         }
                         else
                         {
-                            temp.isVialid = 0;
-                            temp.VailidAddressBit =0;
+                            temp.isValid = 0;
+                            temp.ValidAddressBit =0;
                         }
                         if (radioDataExtends[i].ScanVailid == 1)
                         {
                             temp.ScanAddressBit = (byte)Math.Pow(2, (i % 8));
-                            temp.isScanVailid = 1;
+                            temp.isScanValid = 1;
                         }
                         else
                         {
-                            temp.isScanVailid = 0;
+                            temp.isScanValid = 0;
                             temp.ScanAddressBit = 0;
                         }
                     }
                     else
                     {
-                        temp.VailidAddressBit = 0;
+                        temp.ValidAddressBit = 0;
                         temp.ScanAddressBit = 0;
                     }
 
@@ -693,17 +693,17 @@ namespace WindowsFormsApplication1
                 // bit 2^1 = 2.
                 if (i % 8 == 0)
                     tem++;
-                temp.VailidAddress = (int)(14684165 + tem);
+                temp.ValidAddress = (int)(14684165 + tem);
 
                 if (Globals.enctyDatas1.Count > i && !Globals.enctyDatas1[i].EmgData.Equals(""))
                 {
-                    temp.isVialid = 1;
-                    temp.VailidAddressBit = (byte)Math.Pow(2, (i % 8));
+                    temp.isValid = 1;
+                    temp.ValidAddressBit = (byte)Math.Pow(2, (i % 8));
                 }
                 else
                 {
-                    temp.isVialid = 0;
-                    temp.VailidAddressBit = 0;
+                    temp.isValid = 0;
+                    temp.ValidAddressBit = 0;
                 }
                 Globals.enctyAddress1_AR[i] = temp;
                 temp = null;
@@ -722,7 +722,7 @@ namespace WindowsFormsApplication1
             for (int i = 0; i < 4; i++)
             {
                 for (int j = 0; j < 8; j++)
-                    byteAdd[i] = (byte)(byteAdd[i] + Globals.enctyAddress1_AR[8 * i + j].VailidAddressBit);
+                    byteAdd[i] = (byte)(byteAdd[i] + Globals.enctyAddress1_AR[8 * i + j].ValidAddressBit);
             }
             // BitConverter uses the machine byte order, little-endian on common Windows hardware,
             // so slot k becomes bit k. If slots 0 and 9 are valid, the bytes are 1 and 2 and the
@@ -758,16 +758,16 @@ namespace WindowsFormsApplication1
                         // 10068000 and bit 2^1 = 2.
                         if (i % 8 == 0)
                             tem++;
-                        temp.VailidAddress = (int)(10067968 + tem);
+                        temp.ValidAddress = (int)(10067968 + tem);
                         if (!"".Equals(Globals.groupContactsDatas[i].Id))
                         {
-                            temp.isVialid = 1;
-                            temp.VailidAddressBit = (byte)Math.Pow(2, (i % 8));
+                            temp.isValid = 1;
+                            temp.ValidAddressBit = (byte)Math.Pow(2, (i % 8));
                         }
                         else
                         {
-                            temp.VailidAddressBit = 0;
-                            temp.isVialid = 0;
+                            temp.ValidAddressBit = 0;
+                            temp.isValid = 0;
                         }
 
                         Globals.groupContactAddress_AR[i] = temp;
@@ -791,7 +791,7 @@ namespace WindowsFormsApplication1
                     temp.startAddress =(uint)( 9961472 + i * 64);
                     if (i % 8 == 0)
                         tem++;
-                    temp.VailidAddress = (int)(10067968 + tem);
+                    temp.ValidAddress = (int)(10067968 + tem);
                     Globals.groupContactAddress_AR[i] = temp;
                     temp = null;
                 }
@@ -869,8 +869,8 @@ namespace WindowsFormsApplication1
                     temp.U8_ovie = channelDatas[i].U8_ovie;
                     temp.Wm_Nop = channelDatas[i].Wm_Nop;
                     // readRadio has sorted channelAddress_AR, so the channel's slot is found by its flag.
-                    temp.Vailid = (byte)channelAddress_AR.First(a => a.flag == i).isVialid;
-                    temp.ScanVailid = (byte)channelAddress_AR.First(a => a.flag == i).isScanVailid;
+                    temp.Vailid = (byte)channelAddress_AR.First(a => a.flag == i).isValid;
+                    temp.ScanVailid = (byte)channelAddress_AR.First(a => a.flag == i).isScanValid;
                     Globals.channelDataExtends[i] = temp;
                 }
 

@@ -90,10 +90,10 @@ public class ConverterTests
         Globals.contactsDatas[999].Id = "999";
         Globals.init_ContactAdd(1000);
         Assert.Equal(0x900240u, Globals.contactAddress_AR[9].startAddress);
-        Assert.Equal(0x91A002, Globals.contactAddress_AR[9].VailidAddress);
-        Assert.Equal(0x02, Globals.contactAddress_AR[9].VailidAddressBit);
-        Assert.Equal(0x04, Globals.contactAddress_AR[10].VailidAddressBit);
-        Assert.Equal(0, Globals.contactAddress_AR[11].isVialid);
+        Assert.Equal(0x91A002, Globals.contactAddress_AR[9].ValidAddress);
+        Assert.Equal(0x02, Globals.contactAddress_AR[9].ValidAddressBit);
+        Assert.Equal(0x04, Globals.contactAddress_AR[10].ValidAddressBit);
+        Assert.Equal(0, Globals.contactAddress_AR[11].isValid);
         Assert.Equal(new[] { "501", "502", "999" }, Globals.writeContactsDatas.Select(c => c.Id));
         Globals.init_contactsDataFind();
         Assert.Equal(1, Globals.contactsDataFinds[1].Addr);
@@ -104,7 +104,7 @@ public class ConverterTests
             Globals.channelDataExtends[i] = new ChannelDataExtend { Vailid = 1, ScanVailid = (byte)(i == 17 ? 1 : 0), U_16Name = "CH" + i };
         Globals.init_ChannelAdd(1);
         Assert.Equal(0x800440u, Globals.channelAddress_AR[17].startAddress);
-        Assert.Equal(0x802002, Globals.channelAddress_AR[17].VailidAddress);
+        Assert.Equal(0x802002, Globals.channelAddress_AR[17].ValidAddress);
         Assert.Equal(0x802012, Globals.channelAddress_AR[17].ScanAddress);
         Assert.Equal(0x02, Globals.channelAddress_AR[17].ScanAddressBit);
         Assert.Equal(0, Globals.channelAddress_AR[18].ScanAddressBit);
@@ -120,8 +120,8 @@ public class ConverterTests
         Globals.msgDatas = new List<MsgData> { new MsgData(), new MsgData { Test = "Hi" } };
         Globals.init_MsgAdd(1);
         Assert.Equal(0xa00900u, Globals.msgAddress_AR[1].startAddress);
-        Assert.Equal(0x02, Globals.msgAddress_AR[1].VailidAddressBit);
-        Assert.Equal(0, Globals.msgAddress_AR[0].isVialid);
+        Assert.Equal(0x02, Globals.msgAddress_AR[1].ValidAddressBit);
+        Assert.Equal(0, Globals.msgAddress_AR[0].isValid);
         Globals.msgDatas = new List<MsgData>();
         Globals.init_MsgAdd(1);
         Array.Sort(Globals.msgAddress_AR); // as readRadio does: with no message, it reads slot 0 first
@@ -132,9 +132,9 @@ public class ConverterTests
     public void ChannelsReadFromTheRadioKeepTheirOwnValidAndScanFlags()
     {
         Globals.init_ChannelAdd(0);
-        Globals.channelAddress_AR[3].isVialid = 1;
-        Globals.channelAddress_AR[3].isScanVailid = 1;
-        Globals.channelAddress_AR[40].isVialid = 1;
+        Globals.channelAddress_AR[3].isValid = 1;
+        Globals.channelAddress_AR[3].isScanValid = 1;
+        Globals.channelAddress_AR[40].isValid = 1;
         Array.Sort(Globals.channelAddress_AR); // as readRadio does before it reads the channels
         for (int i = 0; i < 98; i++)
             Globals.channelDatas[i] = new ChannelData { U8_emgCode = "0" };

@@ -14,15 +14,15 @@ namespace WindowsFormsApplication1.domain
         /// <summary>
         /// 是否有效
         /// </summary>
-        private int _isVialid;
+        private int _isValid;
         /// <summary>
         /// 有效状态地址
         /// </summary>
-        private int _VailidAddress;
+        private int _ValidAddress;
         /// <summary>
         /// 有效状态位
         /// </summary>
-        private byte _VailidAddressBit;
+        private byte _ValidAddressBit;
 
 
         public uint startAddress
@@ -37,48 +37,48 @@ namespace WindowsFormsApplication1.domain
             }
         }
 
-        public int VailidAddress
+        public int ValidAddress
         {
             get
             {
-                return _VailidAddress;
+                return _ValidAddress;
             }
             set
             {
-                _VailidAddress = value;
+                _ValidAddress = value;
             }
         }
-        public byte VailidAddressBit
+        public byte ValidAddressBit
         {
             get
             {
-                return _VailidAddressBit;
+                return _ValidAddressBit;
             }
             set
             {
-                _VailidAddressBit = value;
+                _ValidAddressBit = value;
             }
         }
 
-        public int isVialid
+        public int isValid
         {
             get
             {
-                return _isVialid;
+                return _isValid;
             }
             set
             {
-                _isVialid = value;
+                _isValid = value;
             }
         }
 
         public int CompareTo(GroupContactAddress other)
         {
-            if (isVialid > other.isVialid)
+            if (isValid > other.isValid)
             {
                 return -1;
             }
-            else if (isVialid < other.isVialid)
+            else if (isValid < other.isValid)
             {
                 return 1;
             }

@@ -1,6 +1,6 @@
 /*
  * Holds a record's start address together with a validity address, a bit and a flag. Its
- * comparison sorts records with a higher isVialid flag first, and records with equal flags by
+ * comparison sorts records with a higher isValid flag first, and records with equal flags by
  * ascending start address.
  */
 using System;
@@ -10,13 +10,13 @@ namespace WindowsFormsApplication1.domain
    public class MsgAddress: IComparable<MsgAddress>
     {
         private uint _startAddress;
-        private int _VailidAddress;
-        private byte _VailidAddressBit;
-        private int _isVialid = 0;
+        private int _ValidAddress;
+        private byte _ValidAddressBit;
+        private int _isValid = 0;
        public uint startAddress { get => _startAddress; set => _startAddress = value; }
-       public int VailidAddress { get => _VailidAddress; set => _VailidAddress = value; }
-       public byte VailidAddressBit { get => _VailidAddressBit; set => _VailidAddressBit = value; }
-       public int isVialid { get => _isVialid; set => _isVialid = value; }
+       public int ValidAddress { get => _ValidAddress; set => _ValidAddress = value; }
+       public byte ValidAddressBit { get => _ValidAddressBit; set => _ValidAddressBit = value; }
+       public int isValid { get => _isValid; set => _isValid = value; }
 
         /// <summary>
         /// For example, flags 1 and 0 give -1, so the flagged record comes first. With equal flags,
@@ -24,11 +24,11 @@ namespace WindowsFormsApplication1.domain
         /// </summary>
         public int CompareTo(MsgAddress other)
         {
-            if (this.isVialid > other.isVialid)
+            if (this.isValid > other.isValid)
             {
                 return -1;
             }
-            else if(this.isVialid<other.isVialid)
+            else if(this.isValid<other.isValid)
             {
                 return 1;
             }

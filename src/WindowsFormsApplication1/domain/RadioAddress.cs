@@ -1,6 +1,6 @@
 /*
  * Holds a channel's start address along with validity and scan addresses, bits and flags. Its
- * comparison puts records with a higher isVialid first and then orders them by ascending start
+ * comparison puts records with a higher isValid first and then orders them by ascending start
  * address. The scan fields play no part in ordering.
  */
 using System;
@@ -10,8 +10,8 @@ namespace WindowsFormsApplication1.domain
   public  class RadioAddress:IComparable<RadioAddress>
     {
         private uint _startAddress;
-        private int _VailidAddress;
-        private byte _VailidAddressBit;
+        private int _ValidAddress;
+        private byte _ValidAddressBit;
         private int _ScanAddress;
         private byte _ScanAddressBit;
 
@@ -19,28 +19,28 @@ namespace WindowsFormsApplication1.domain
         /// Both flags start at 0, so a new record ranks with every other record whose flag is
         /// unset.
         /// </summary>
-        private int _isVialid=0;
-        private int _isScanVailid=0;
+        private int _isValid=0;
+        private int _isScanValid=0;
         public uint startAddress { get => _startAddress; set => _startAddress = value; }
-        public int VailidAddress { get => _VailidAddress; set => _VailidAddress = value; }
-        public byte VailidAddressBit { get => _VailidAddressBit; set => _VailidAddressBit = value; }
+        public int ValidAddress { get => _ValidAddress; set => _ValidAddress = value; }
+        public byte ValidAddressBit { get => _ValidAddressBit; set => _ValidAddressBit = value; }
         public int ScanAddress { get => _ScanAddress; set => _ScanAddress = value; }
         public byte ScanAddressBit { get => _ScanAddressBit; set => _ScanAddressBit = value; }
-        public int isVialid { get => _isVialid; set => _isVialid = value; }
-        public int isScanVailid { get => _isScanVailid; set => _isScanVailid = value; }
+        public int isValid { get => _isValid; set => _isValid = value; }
+        public int isScanValid { get => _isScanValid; set => _isScanValid = value; }
 
         /// <summary>
-        /// Only isVialid and startAddress decide the result. For example, with equal flags and
+        /// Only isValid and startAddress decide the result. For example, with equal flags and
         /// starts of 0x40 and 0x20, this returns 1, which places the 0x20 record first.
-        /// isScanVailid is never read here.
+        /// isScanValid is never read here.
         /// </summary>
         public int CompareTo(RadioAddress other)
         {
-            if (this.isVialid > other.isVialid)
+            if (this.isValid > other.isValid)
             {
                 return -1;
             }
-            else if (this.isVialid < other.isVialid)
+            else if (this.isValid < other.isValid)
             {
                 return 1;
             }
