@@ -1272,7 +1272,7 @@ namespace DcrWpf
             }
         }
         /// <param name="times">接收超时</param>
-        public bool sendCommand(byte[] sendData, ref byte[] receiveData, int Overtimeint, int times)
+        public bool sendCommand(byte[] sendData, ref byte[] receiveData, int tries, int times)
         {
             //不接受串口数据中断
             ReceiveEventFlag = true;
@@ -1280,14 +1280,14 @@ namespace DcrWpf
             SpCom.DiscardOutBuffer();
             SpCom.Write(sendData, 0, sendData.Length);
             byte[] buff = new byte[receiveData.Length];
-            int tiomeout = 0;
+            int timeout = 0;
             int length = 0;
             bool OK = false;
-            for (int i = 0; i < Overtimeint; i++)
+            for (int i = 0; i < tries; i++)
             {
                 //开始读取返回数据	
                 ReceiveEventFlag = true;
-                while (tiomeout++ < times)
+                while (timeout++ < times)
                 {
                     // 累加分段到达的应答
                     length += SpCom.Read(buff, length, Math.Min(SpCom.BytesToRead, buff.Length - length));
@@ -1299,7 +1299,7 @@ namespace DcrWpf
 
                     WpfApplication.DoEvents();
                 }
-                tiomeout = 0;
+                timeout = 0;
                 if (length == receiveData.Length)
                 {
                     OK = true;
@@ -1526,8 +1526,7 @@ namespace DcrWpf
                 }
                 if (0x49 == buffer[0])
                 {
-                    Action auc = null;
-                    this.Dispatcher.Invoke(auc = () =>
+                    this.Dispatcher.Invoke(new Action(() =>
                     {
                         if (pro == null || !pro.IsVisible)
                         {
@@ -1537,12 +1536,12 @@ namespace DcrWpf
                             WindowInteropHelper fc = new WindowInteropHelper(pro);
                             Win32Native.SetParent(fc.Handle, p.Handle);
                         }
-                    });
+                    }));
 
                     if (0x06 != buffer[buffer.Count - 1])
                         return;
                     cc = buffer.ToArray();
-                    MyStrute.Title_Strue title_data = (MyStrute.Title_Strue)BytesConverter.BytesToStuct(cc, typeof(MyStrute.Title_Strue));
+                    MyStrute.Title_Struct title_data = (MyStrute.Title_Struct)BytesConverter.BytesToStruct(cc, typeof(MyStrute.Title_Struct));
                     Globals.titleData = TitleStrus2Domain.convert(title_data);
                     startAddress = 0x802000;
                     readChannelCount = 0;
@@ -1555,7 +1554,7 @@ namespace DcrWpf
                     if (0x06 != buffer[buffer.Count - 1])
                         return;
                     cc = buffer.ToArray();
-                    MyStrute.bodyChannelInfo1 _bodychannelInfo = (MyStrute.bodyChannelInfo1)BytesConverter.BytesToStuct(cc, typeof(MyStrute.bodyChannelInfo1));
+                    MyStrute.bodyChannelInfo1 _bodychannelInfo = (MyStrute.bodyChannelInfo1)BytesConverter.BytesToStruct(cc, typeof(MyStrute.bodyChannelInfo1));
                     List<byte> bs = new List<byte>();
                     bs.AddRange(_bodychannelInfo.newAddress);
                     bs.Add(_bodychannelInfo.dataLength);
@@ -1594,7 +1593,7 @@ namespace DcrWpf
                     if (0x06 != buffer[buffer.Count - 1])
                         return;
                     cc = buffer.ToArray();
-                    MyStrute.bodyChannelInfo1 _bodychannelInfo = (MyStrute.bodyChannelInfo1)BytesConverter.BytesToStuct(cc, typeof(MyStrute.bodyChannelInfo1));
+                    MyStrute.bodyChannelInfo1 _bodychannelInfo = (MyStrute.bodyChannelInfo1)BytesConverter.BytesToStruct(cc, typeof(MyStrute.bodyChannelInfo1));
                     List<byte> bs = new List<byte>();
                     bs.AddRange(_bodychannelInfo.newAddress);
                     bs.Add(_bodychannelInfo.dataLength);
@@ -1637,7 +1636,7 @@ namespace DcrWpf
                     if (0x06 != buffer[buffer.Count - 1])
                         return;
                     cc = buffer.ToArray();
-                    MyStrute.bodyChannelInfo _bodychannelInfo = (MyStrute.bodyChannelInfo)BytesConverter.BytesToStuct(cc, typeof(MyStrute.bodyChannelInfo));
+                    MyStrute.bodyChannelInfo _bodychannelInfo = (MyStrute.bodyChannelInfo)BytesConverter.BytesToStruct(cc, typeof(MyStrute.bodyChannelInfo));
 
                     List<byte> bs = new List<byte>();
                     bs.AddRange(_bodychannelInfo.newAddress);
@@ -1654,7 +1653,7 @@ namespace DcrWpf
                     {
                         index++;
                         minindex = 0;
-                        MyStrute.Channel_Strue _channelData = (MyStrute.Channel_Strue)BytesConverter.BytesToStuct(channelByte.ToArray(), typeof(MyStrute.Channel_Strue));
+                        MyStrute.Channel_Struct _channelData = (MyStrute.Channel_Struct)BytesConverter.BytesToStruct(channelByte.ToArray(), typeof(MyStrute.Channel_Struct));
                         ChannelData channelData = ChanneStrus2Domain.convert(_channelData);
 
                         if (currentChannel == 97)
@@ -1696,7 +1695,7 @@ namespace DcrWpf
                     if (0x06 != buffer[buffer.Count - 1])
                         return;
                     cc = buffer.ToArray();
-                    MyStrute.bodyChannelInfo _bodychannelInfo = (MyStrute.bodyChannelInfo)BytesConverter.BytesToStuct(cc, typeof(MyStrute.bodyChannelInfo));
+                    MyStrute.bodyChannelInfo _bodychannelInfo = (MyStrute.bodyChannelInfo)BytesConverter.BytesToStruct(cc, typeof(MyStrute.bodyChannelInfo));
 
                     List<byte> bs = new List<byte>();
                     bs.AddRange(_bodychannelInfo.newAddress);
@@ -1704,7 +1703,7 @@ namespace DcrWpf
                     bs.AddRange(_bodychannelInfo.data);
                     if (_bodychannelInfo.crc == BytesConverter.SumCheck(bs.ToArray()))
                     {
-                        MyStrute.PublicEncty_Struct m = (MyStrute.PublicEncty_Struct)BytesConverter.BytesToStuct(_bodychannelInfo.data, typeof(MyStrute.PublicEncty_Struct));
+                        MyStrute.PublicEncty_Struct m = (MyStrute.PublicEncty_Struct)BytesConverter.BytesToStruct(_bodychannelInfo.data, typeof(MyStrute.PublicEncty_Struct));
                         // 转换成domain
                         PublicEncty data1 = PublicEnctyStrus2Domain.convert(m);
                         Globals.publicEncty = data1;
@@ -1752,7 +1751,7 @@ namespace DcrWpf
                     if (0x06 != buffer[buffer.Count - 1])
                         return;
                     cc = buffer.ToArray();
-                    MyStrute.bodyChannelInfo _bodychannelInfo = (MyStrute.bodyChannelInfo)BytesConverter.BytesToStuct(cc, typeof(MyStrute.bodyChannelInfo));
+                    MyStrute.bodyChannelInfo _bodychannelInfo = (MyStrute.bodyChannelInfo)BytesConverter.BytesToStruct(cc, typeof(MyStrute.bodyChannelInfo));
 
                     List<byte> bs = new List<byte>();
                     bs.AddRange(_bodychannelInfo.newAddress);
@@ -1769,7 +1768,7 @@ namespace DcrWpf
                     {
                         index++;
                         minindex = 0;
-                        MyStrute.Encryption_Struct m = (MyStrute.Encryption_Struct)BytesConverter.BytesToStuct(channelByte.ToArray(), typeof(MyStrute.Encryption_Struct));
+                        MyStrute.Encryption_Struct m = (MyStrute.Encryption_Struct)BytesConverter.BytesToStruct(channelByte.ToArray(), typeof(MyStrute.Encryption_Struct));
                         EnctyData enctyData = EncryptionStrus2Domain.convert(m);
                         Globals.enctyDatas1.Add(enctyData);
                         channelByte.Clear();
@@ -1806,7 +1805,7 @@ namespace DcrWpf
                     if (0x06 != buffer[buffer.Count - 1])
                         return;
                     cc = buffer.ToArray();
-                    MyStrute.bodyChannelInfo _bodychannelInfo = (MyStrute.bodyChannelInfo)BytesConverter.BytesToStuct(cc, typeof(MyStrute.bodyChannelInfo));
+                    MyStrute.bodyChannelInfo _bodychannelInfo = (MyStrute.bodyChannelInfo)BytesConverter.BytesToStruct(cc, typeof(MyStrute.bodyChannelInfo));
 
                     List<byte> bs = new List<byte>();
                     bs.AddRange(_bodychannelInfo.newAddress);
@@ -1822,7 +1821,7 @@ namespace DcrWpf
                     if (readChannelCount % 8 == 0)
                     {
                         pro.updateProgressBar(35);
-                        MyStrute.Function_Struct function_Struct = (MyStrute.Function_Struct)BytesConverter.BytesToStuct(channelByte.ToArray(), typeof(MyStrute.Function_Struct));
+                        MyStrute.Function_Struct function_Struct = (MyStrute.Function_Struct)BytesConverter.BytesToStruct(channelByte.ToArray(), typeof(MyStrute.Function_Struct));
                         Globals.functionData = FunctionStrus2Domain.convert(function_Struct);
                         startAddress = 0x880200;
                         channelByte.Clear();
@@ -1843,7 +1842,7 @@ namespace DcrWpf
                     if (0x06 != buffer[buffer.Count - 1])
                         return;
                     cc = buffer.ToArray();
-                    MyStrute.bodyChannelInfo _bodychannelInfo = (MyStrute.bodyChannelInfo)BytesConverter.BytesToStuct(cc, typeof(MyStrute.bodyChannelInfo));
+                    MyStrute.bodyChannelInfo _bodychannelInfo = (MyStrute.bodyChannelInfo)BytesConverter.BytesToStruct(cc, typeof(MyStrute.bodyChannelInfo));
 
                     List<byte> bs = new List<byte>();
                     bs.AddRange(_bodychannelInfo.newAddress);
@@ -1852,8 +1851,8 @@ namespace DcrWpf
                     if (_bodychannelInfo.crc == BytesConverter.SumCheck(bs.ToArray()))
                     {
                         channelByte.AddRange(_bodychannelInfo.data);
-                        MyStrute.PublicChannel_Strue data = (MyStrute.PublicChannel_Strue)BytesConverter.BytesToStuct(channelByte.ToArray()
-                            , typeof(MyStrute.PublicChannel_Strue));
+                        MyStrute.PublicChannel_Struct data = (MyStrute.PublicChannel_Struct)BytesConverter.BytesToStruct(channelByte.ToArray()
+                            , typeof(MyStrute.PublicChannel_Struct));
                         PublicChannelData data1 = PublicChanneStrus2Domain.convert(data);
                         Globals.publicChannelData = data1;
                         ChannelData channelData = new ChannelData();
@@ -1880,7 +1879,7 @@ namespace DcrWpf
                     if (0x06 != buffer[buffer.Count - 1])
                         return;
                     cc = buffer.ToArray();
-                    MyStrute.bodyChannelInfo1 _bodychannelInfo = (MyStrute.bodyChannelInfo1)BytesConverter.BytesToStuct(cc, typeof(MyStrute.bodyChannelInfo1));
+                    MyStrute.bodyChannelInfo1 _bodychannelInfo = (MyStrute.bodyChannelInfo1)BytesConverter.BytesToStruct(cc, typeof(MyStrute.bodyChannelInfo1));
                     List<byte> bs = new List<byte>();
                     bs.AddRange(_bodychannelInfo.newAddress);
                     bs.Add(_bodychannelInfo.dataLength);
@@ -1921,7 +1920,7 @@ namespace DcrWpf
                     if (0x06 != buffer[buffer.Count - 1])
                         return;
                     cc = buffer.ToArray();
-                    MyStrute.bodyChannelInfo _bodychannelInfo = (MyStrute.bodyChannelInfo)BytesConverter.BytesToStuct(cc, typeof(MyStrute.bodyChannelInfo));
+                    MyStrute.bodyChannelInfo _bodychannelInfo = (MyStrute.bodyChannelInfo)BytesConverter.BytesToStruct(cc, typeof(MyStrute.bodyChannelInfo));
 
                     List<byte> bs = new List<byte>();
                     bs.AddRange(_bodychannelInfo.newAddress);
@@ -1938,7 +1937,7 @@ namespace DcrWpf
                     {
                         index++;
                         readChannelCount = 0;
-                        MyStrute.Contacts_Struct _channelData = (MyStrute.Contacts_Struct)BytesConverter.BytesToStuct(channelByte.ToArray(), typeof(MyStrute.Contacts_Struct));
+                        MyStrute.Contacts_Struct _channelData = (MyStrute.Contacts_Struct)BytesConverter.BytesToStruct(channelByte.ToArray(), typeof(MyStrute.Contacts_Struct));
                         ContactsData channelData = Contacts_Struct2Domain.convert(_channelData);
                         Globals.contactsDatas.Add(channelData);
                         channelByte.Clear();
@@ -1979,7 +1978,7 @@ namespace DcrWpf
                     if (0x06 != buffer[buffer.Count - 1])
                         return;
                     cc = buffer.ToArray();
-                    MyStrute.bodyChannelInfo8 _bodychannelInfo11 = (MyStrute.bodyChannelInfo8)BytesConverter.BytesToStuct(cc, typeof(MyStrute.bodyChannelInfo8));
+                    MyStrute.bodyChannelInfo8 _bodychannelInfo11 = (MyStrute.bodyChannelInfo8)BytesConverter.BytesToStruct(cc, typeof(MyStrute.bodyChannelInfo8));
                     List<byte> bs = new List<byte>();
                     bs.AddRange(_bodychannelInfo11.newAddress);
                     bs.Add(_bodychannelInfo11.dataLength);
@@ -1988,7 +1987,7 @@ namespace DcrWpf
                     {
                         readChannelCount++;
                         index++;
-                        MyStrute.ContactsDataFind_Struct _channelData = (MyStrute.ContactsDataFind_Struct)BytesConverter.BytesToStuct(_bodychannelInfo11.data, typeof(MyStrute.ContactsDataFind_Struct));
+                        MyStrute.ContactsDataFind_Struct _channelData = (MyStrute.ContactsDataFind_Struct)BytesConverter.BytesToStruct(_bodychannelInfo11.data, typeof(MyStrute.ContactsDataFind_Struct));
                         ContactsDataFind channelData = ContactsDataFind_Struct2Domain.convert(_channelData);
                         Globals.contactsDataFinds.Add(channelData);
                         channelByte.Clear();
@@ -2029,7 +2028,7 @@ namespace DcrWpf
                     if (0x06 != buffer[buffer.Count - 1])
                         return;
                     cc = buffer.ToArray();
-                    MyStrute.bodyChannelInfo1 _bodychannelInfo = (MyStrute.bodyChannelInfo1)BytesConverter.BytesToStuct(cc, typeof(MyStrute.bodyChannelInfo1));
+                    MyStrute.bodyChannelInfo1 _bodychannelInfo = (MyStrute.bodyChannelInfo1)BytesConverter.BytesToStruct(cc, typeof(MyStrute.bodyChannelInfo1));
                     List<byte> bs = new List<byte>();
                     bs.AddRange(_bodychannelInfo.newAddress);
                     bs.Add(_bodychannelInfo.dataLength);
@@ -2070,7 +2069,7 @@ namespace DcrWpf
                     if (0x06 != buffer[buffer.Count - 1])
                         return;
                     cc = buffer.ToArray();
-                    MyStrute.bodyChannelInfo _bodychannelInfo = (MyStrute.bodyChannelInfo)BytesConverter.BytesToStuct(cc, typeof(MyStrute.bodyChannelInfo));
+                    MyStrute.bodyChannelInfo _bodychannelInfo = (MyStrute.bodyChannelInfo)BytesConverter.BytesToStruct(cc, typeof(MyStrute.bodyChannelInfo));
 
                     List<byte> bs = new List<byte>();
                     bs.AddRange(_bodychannelInfo.newAddress);
@@ -2086,7 +2085,7 @@ namespace DcrWpf
                     {
                         index++;
                         readChannelCount = 0;
-                        MyStrute.GroupContacts_Struct _channelData = (MyStrute.GroupContacts_Struct)BytesConverter.BytesToStuct(channelByte.ToArray(), typeof(MyStrute.GroupContacts_Struct));
+                        MyStrute.GroupContacts_Struct _channelData = (MyStrute.GroupContacts_Struct)BytesConverter.BytesToStruct(channelByte.ToArray(), typeof(MyStrute.GroupContacts_Struct));
                         GroupContactsData channelData = GroupContacts_Struct2Domain.convert(_channelData);
                         Globals.groupContactsDatas.Add(channelData);
                         channelByte.Clear();
@@ -2125,7 +2124,7 @@ namespace DcrWpf
                     if (0x06 != buffer[buffer.Count - 1])
                         return;
                     cc = buffer.ToArray();
-                    MyStrute.bodyChannelInfo _bodychannelInfo = (MyStrute.bodyChannelInfo)BytesConverter.BytesToStuct(cc, typeof(MyStrute.bodyChannelInfo));
+                    MyStrute.bodyChannelInfo _bodychannelInfo = (MyStrute.bodyChannelInfo)BytesConverter.BytesToStruct(cc, typeof(MyStrute.bodyChannelInfo));
 
                     List<byte> bs = new List<byte>();
                     bs.AddRange(_bodychannelInfo.newAddress);
@@ -2135,7 +2134,7 @@ namespace DcrWpf
                     {
                         pro.updateProgressBar(75);
                         channelByte.AddRange(_bodychannelInfo.data);
-                        MyStrute.ReceGroup_Struct _channelData = (MyStrute.ReceGroup_Struct)BytesConverter.BytesToStuct(channelByte.ToArray(), typeof(MyStrute.ReceGroup_Struct));
+                        MyStrute.ReceGroup_Struct _channelData = (MyStrute.ReceGroup_Struct)BytesConverter.BytesToStruct(channelByte.ToArray(), typeof(MyStrute.ReceGroup_Struct));
                         Globals.receGroups = ReceGroup2Domain.convert(_channelData);
                         // 下次读取的位置
                         startAddress = 0xA00000;
@@ -2153,7 +2152,7 @@ namespace DcrWpf
                     if (0x06 != buffer[buffer.Count - 1])
                         return;
                     cc = buffer.ToArray();
-                    MyStrute.bodyChannelInfo1 _bodychannelInfo = (MyStrute.bodyChannelInfo1)BytesConverter.BytesToStuct(cc, typeof(MyStrute.bodyChannelInfo1));
+                    MyStrute.bodyChannelInfo1 _bodychannelInfo = (MyStrute.bodyChannelInfo1)BytesConverter.BytesToStruct(cc, typeof(MyStrute.bodyChannelInfo1));
                     List<byte> bs = new List<byte>();
                     bs.AddRange(_bodychannelInfo.newAddress);
                     bs.Add(_bodychannelInfo.dataLength);
@@ -2194,7 +2193,7 @@ namespace DcrWpf
                     if (0x06 != buffer[buffer.Count - 1])
                         return;
                     cc = buffer.ToArray();
-                    MyStrute.bodyChannelInfo _bodychannelInfo = (MyStrute.bodyChannelInfo)BytesConverter.BytesToStuct(cc, typeof(MyStrute.bodyChannelInfo));
+                    MyStrute.bodyChannelInfo _bodychannelInfo = (MyStrute.bodyChannelInfo)BytesConverter.BytesToStruct(cc, typeof(MyStrute.bodyChannelInfo));
 
                     List<byte> bs = new List<byte>();
                     bs.AddRange(_bodychannelInfo.newAddress);
@@ -2209,7 +2208,7 @@ namespace DcrWpf
                     if (readChannelCount % 16 == 0)
                     {
                         index++;
-                        MyStrute.Msg_Struct _channelData = (MyStrute.Msg_Struct)BytesConverter.BytesToStuct(channelByte.ToArray(), typeof(MyStrute.Msg_Struct));
+                        MyStrute.Msg_Struct _channelData = (MyStrute.Msg_Struct)BytesConverter.BytesToStruct(channelByte.ToArray(), typeof(MyStrute.Msg_Struct));
                         MsgData channelData = MsgStrus2Domain.convert(_channelData);
                         Globals.msgDatas.Add(channelData);
                         channelByte.Clear();
@@ -2278,7 +2277,7 @@ namespace DcrWpf
                 byte[] bytedata = new byte[n];
                 SpCom.Read(bytedata, 0, n);
                 buffer.AddRange(bytedata);
-                MyStrute.Channel_Strue datas;
+                MyStrute.Channel_Struct datas;
                 byte[] object_Bytes;
                 byte[] member_bytes;
                 while (buffer.Count > 0)
@@ -2294,14 +2293,13 @@ namespace DcrWpf
                         if (0x06 != buffer[buffer.Count - 1])
                             return;
                         cc = buffer.ToArray();
-                        MyStrute.Title_Strue title_data = (MyStrute.Title_Strue)BytesConverter.BytesToStuct(cc, typeof(MyStrute.Title_Strue));
+                        MyStrute.Title_Struct title_data = (MyStrute.Title_Struct)BytesConverter.BytesToStruct(cc, typeof(MyStrute.Title_Struct));
                         Globals.titleData = TitleStrus2Domain.convert(title_data);
 
                         //从0编码写
                         index = 0;
                         minindex = 0;
-                        Action auc = null;
-                        this.Dispatcher.Invoke(auc = () =>
+                        this.Dispatcher.Invoke(new Action(() =>
                         {
                             if (pro == null || !pro.IsVisible)
                             {
@@ -2311,9 +2309,9 @@ namespace DcrWpf
                                 WindowInteropHelper fc = new WindowInteropHelper(pro);
                                 Win32Native.SetParent(fc.Handle, p.Handle);
                             }
-                        });
+                        }));
                         startAddress = Globals.channelAddress_AR[index].startAddress;
-                        datas = new MyStrute.Channel_Strue();
+                        datas = new MyStrute.Channel_Struct();
                         datas = ChanneStrus2Domain.convert1(Globals.channelDatas[index], 0);
                         object_Bytes = BytesConverter.StructToBytes(datas);
                         member_bytes = new byte[16];
@@ -2335,7 +2333,7 @@ namespace DcrWpf
                             startAddress = (uint)(Globals.channelAddress_AR[index].startAddress + 16 * minindex);
                             if (Globals.channelAddress_AR[index].ValidAddressBit > 0 && index < 97)
                             {
-                                datas = new MyStrute.Channel_Strue();
+                                datas = new MyStrute.Channel_Struct();
                                 datas = ChanneStrus2Domain.convert1(Globals.channelDatas[index], 0);
                                 object_Bytes = BytesConverter.StructToBytes(datas);
                                 member_bytes = new byte[16];
@@ -2377,7 +2375,7 @@ namespace DcrWpf
                         }
 
                         startAddress = (uint)(Globals.channelAddress_AR[index].startAddress + 16 * minindex);
-                        datas = new MyStrute.Channel_Strue();
+                        datas = new MyStrute.Channel_Struct();
                         datas = ChanneStrus2Domain.convert1(Globals.channelDatas[index], 0);
                         object_Bytes = BytesConverter.StructToBytes(datas);
                         member_bytes = new byte[16];
@@ -2473,7 +2471,7 @@ namespace DcrWpf
                         minindex = 0;
                         startAddress = 0x880200;
 
-                        MyStrute.PublicChannel_Strue channelstruct = new MyStrute.PublicChannel_Strue();
+                        MyStrute.PublicChannel_Struct channelstruct = new MyStrute.PublicChannel_Struct();
                         PublicChannelData channel = new PublicChannelData();
                         channel.Power = Globals.publicChannelData.Power;
                         channel.Sel_cal = Globals.publicChannelData.Sel_cal;
@@ -2526,7 +2524,7 @@ namespace DcrWpf
                         minindex = 0;
                         startAddress = 0x880200;
 
-                        MyStrute.PublicChannel_Strue channelstruct = new MyStrute.PublicChannel_Strue();
+                        MyStrute.PublicChannel_Struct channelstruct = new MyStrute.PublicChannel_Struct();
                         PublicChannelData channel = new PublicChannelData();
                         channel.Power = Globals.publicChannelData.Power;
                         channel.Sel_cal = Globals.publicChannelData.Sel_cal;
@@ -3099,9 +3097,9 @@ namespace DcrWpf
                             index = 0;
                             startAddress = 0xE01000;
 
-                            MyStrute.PublicEncty_Struct pullicEn = new MyStrute.PublicEncty_Struct();
-                            pullicEn = PublicEnctyStrus2Domain.convert1(Globals.publicEncty);
-                            object_Bytes = BytesConverter.StructToBytes(pullicEn);
+                            MyStrute.PublicEncty_Struct publicEnctyStruct = new MyStrute.PublicEncty_Struct();
+                            publicEnctyStruct = PublicEnctyStrus2Domain.convert1(Globals.publicEncty);
+                            object_Bytes = BytesConverter.StructToBytes(publicEnctyStruct);
 
                             buffer.Clear();
                             writeData_byTimer(writeData16(startAddress, object_Bytes, 16));

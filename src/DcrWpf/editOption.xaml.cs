@@ -28,7 +28,7 @@ namespace DcrWpf {
         /// boxes share one list instance.
         /// </summary>
         private List<StartDspSet> startDspSetSource;
-        private List<YesOrNo> radioSoruce;
+        private List<YesOrNo> radioSource;
         private List<YesOrNo> startVoice;
         private List<YesOrNo> batSave;
         private List<YesOrNo> Beep;
@@ -134,16 +134,16 @@ namespace DcrWpf {
         /// </summary>
         public void init_Lang() {
             // A missing or blank config entry falls back to the ja_JP dictionary.
-            string lanfFileName = Config.getItem("currentLang");
-            if (lanfFileName == null || "".Equals(lanfFileName.Trim())) {
-                lanfFileName = "ja_JP";
+            string langFileName = Config.getItem("currentLang");
+            if (langFileName == null || "".Equals(langFileName.Trim())) {
+                langFileName = "ja_JP";
             }
             ResourceDictionary rd = null;
             try {
                 // The path is relative, for example "lang\ja_JP.xaml". If loading throws, the
                 // message is shown and rd stays null, so the dictionaries already merged stay in
                 // place.
-                rd = System.Windows.Application.LoadComponent(new System.Uri("lang\\"+ lanfFileName + ".xaml", System.UriKind.Relative))
+                rd = System.Windows.Application.LoadComponent(new System.Uri("lang\\"+ langFileName + ".xaml", System.UriKind.Relative))
                         as ResourceDictionary;
             } catch (Exception e) {
                 MessageBox.Show(e.Message);
@@ -641,7 +641,7 @@ namespace DcrWpf {
                 new Language(0,(String)FindResource("main_menu_English")),
                 new Language(1, (String)FindResource("main_menu_Japanese"))
             };
-            radioSoruce = new List<YesOrNo> {
+            radioSource = new List<YesOrNo> {
                 new YesOrNo(0,(String)FindResource("common_Off")),
                 new YesOrNo(1,(String)FindResource("common_On"))
             };
@@ -783,7 +783,7 @@ namespace DcrWpf {
             // curData resolves only at the end, once every list is in place.
             comboBox1.ItemsSource = languageSource;
             comboBox2.ItemsSource = startDspSetSource;
-            comboBox3.ItemsSource = radioSoruce;
+            comboBox3.ItemsSource = radioSource;
             comboBox4.ItemsSource = startVoice;
             comboBox5.ItemsSource = batSave;
             comboBox6.ItemsSource = ownNameTx;

@@ -3,7 +3,7 @@
  * addresses MainWindow reads and writes (0x800000 channels … 0xE01000 public encryption) and answers
  * the commands that readRadio/writeRadio send, in the layouts of MyStrute:
  *   "PROGRAM" (Globals.commSendProm)  -> 0x51 0x58 0x06 (Globals.commReceProm)
- *   0x02 (Globals.commSendTitle)      -> Title_Strue: 0x49, machine type[7], freq, version[4], option[2], 0x06
+ *   0x02 (Globals.commSendTitle)      -> Title_Struct: 0x49, machine type[7], freq, version[4], option[2], 0x06
  *   ReadCmd 0x52 address[4] length    -> 0x57 address[4] length data[length] crc 0x06 (bodyChannelInfo*)
  *   WriteCmd16 0x57 address[4] 0x10 data[16] crc 0x06 -> stores data, 0x06; a wrong crc gets 0x0A
  *   "END" (Globals.commSendEnd)       -> no answer; the session ends
@@ -22,7 +22,7 @@ namespace RadioStandIn
         /// <summary>One past the public encryption block at 0xE01000.</summary>
         public const uint EndAddress = 0xE01010;
 
-        /// <summary>The 14 bytes of Title_Strue between its head 0x49 and its end 0x06.</summary>
+        /// <summary>The 14 bytes of Title_Struct between its head 0x49 and its end 0x06.</summary>
         public byte[] Title = new byte[14];
 
         public byte[] Memory = new byte[EndAddress - BaseAddress];

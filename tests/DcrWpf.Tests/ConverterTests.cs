@@ -18,7 +18,7 @@ public class ConverterTests
         Assert.Equal(new byte[] { 0x00, 0x12, 0x34 }, sb.OwnId);
 
         byte[] raw = BytesConverter.StructToBytes(sa);
-        FunctionData back = FunctionStrus2Domain.convert((MyStrute.Function_Struct)BytesConverter.BytesToStuct(raw, typeof(MyStrute.Function_Struct)));
+        FunctionData back = FunctionStrus2Domain.convert((MyStrute.Function_Struct)BytesConverter.BytesToStruct(raw, typeof(MyStrute.Function_Struct)));
         Assert.Equal("123456", back.OwnId);
         Assert.Equal("Base", back.OwnName);
         Assert.Equal(1, back.Language);
@@ -61,7 +61,7 @@ public class ConverterTests
         byte[] raw = BytesConverter.StructToBytes(ChanneStrus2Domain.convert1(ch, 0));
         Assert.Equal(64, raw.Length);
         Assert.Equal(new byte[] { 0x43, 0x81, 0x25, 0x00 }, raw.Take(4));
-        ChannelData back = ChanneStrus2Domain.convert((MyStrute.Channel_Strue)BytesConverter.BytesToStuct(raw, typeof(MyStrute.Channel_Strue)));
+        ChannelData back = ChanneStrus2Domain.convert((MyStrute.Channel_Struct)BytesConverter.BytesToStruct(raw, typeof(MyStrute.Channel_Struct)));
         Assert.Equal(new object[] { "438.12500", "", (byte)2, (byte)3, (byte)1, (byte)0, (byte)1, "7", (short)513, "Base" },
             new object[] { back.RxFreq, back.TxFreq, back.Power, back.Sel_cal, back.com, back.encypt, back.U8_ovie, back.U8_emgCode, back.U16_rxUcCode, back.U_16Name });
 

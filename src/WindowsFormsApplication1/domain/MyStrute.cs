@@ -11,7 +11,7 @@ namespace WindowsFormsApplication1.domain
        /// <summary>
        /// 通讯简要说明
        /// </summary>
-       public struct Title_Strue
+       public struct Title_Struct
        {
             public Byte infoHead;
 
@@ -170,7 +170,7 @@ namespace WindowsFormsApplication1.domain
        /// <summary>
        /// 共用频道结构
        /// </summary>
-       public struct PublicChannel_Strue
+       public struct PublicChannel_Struct
        {
            public Byte Power; // 共用频道 1BYTE       
            public Byte Sel_cal; // 2BYTE
@@ -192,7 +192,7 @@ namespace WindowsFormsApplication1.domain
         /// <summary>
         /// 各频道结构
         /// </summary>
-       public struct Channel_Strue
+       public struct Channel_Struct
        {
            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
            public byte[] RxFreq; //各频道接收频率修正

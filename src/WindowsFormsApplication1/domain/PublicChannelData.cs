@@ -3,7 +3,7 @@ using System;
 namespace WindowsFormsApplication1.domain
 {
     /// <summary>
-    /// 共用频道: 对应 PublicChannel_Strue
+    /// 共用频道: 对应 PublicChannel_Struct
     /// </summary>
     [Serializable]
     public class PublicChannelData

@@ -3,7 +3,7 @@ using System;
 namespace WindowsFormsApplication1.domain
 {
     /// <summary>
-    /// 电台返回的简要说明 (Title_Strue)
+    /// 电台返回的简要说明 (Title_Struct)
     /// </summary>
     [Serializable]
     public class TitleData

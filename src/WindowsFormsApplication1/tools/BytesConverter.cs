@@ -29,7 +29,7 @@ namespace WindowsFormsApplication1.tools
         /// <summary>
         /// 从 bytes 的开头读出 type 结构体; bytes 比结构体短时返回 null
         /// </summary>
-        public static object BytesToStuct(byte[] bytes, Type type)
+        public static object BytesToStruct(byte[] bytes, Type type)
         {
             int size = Marshal.SizeOf(type);
             if (size > bytes.Length)

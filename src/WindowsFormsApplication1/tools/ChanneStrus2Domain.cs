@@ -1,5 +1,5 @@
 /*
- * Converts a channel between Channel_Strue and ChannelData. The frequencies are held as eight
+ * Converts a channel between Channel_Struct and ChannelData. The frequencies are held as eight
  * decimal digits, two a byte ("438.12500" is 43 81 25 00). Option1 holds Power in its low four
  * bits and Sel_cal in its high four; Option2 holds Dup, com, encypt and U8_ovie in bits 0 to 3.
  */
@@ -10,7 +10,7 @@ namespace WindowsFormsApplication1.tools
 {
     public class ChanneStrus2Domain
     {
-        public static ChannelData convert(MyStrute.Channel_Strue strute_Data)
+        public static ChannelData convert(MyStrute.Channel_Struct strute_Data)
         {
             ChannelData data = new ChannelData();
             data.RxFreq = getFreq(strute_Data.RxFreq);
@@ -32,9 +32,9 @@ namespace WindowsFormsApplication1.tools
         /// <summary>
         /// flag: 0 写入电台的频道
         /// </summary>
-        public static MyStrute.Channel_Strue convert1(ChannelData channelData, int flag)
+        public static MyStrute.Channel_Struct convert1(ChannelData channelData, int flag)
         {
-            MyStrute.Channel_Strue strutData = new MyStrute.Channel_Strue();
+            MyStrute.Channel_Struct strutData = new MyStrute.Channel_Struct();
             if (channelData == null)
             {
                 channelData = new ChannelData();

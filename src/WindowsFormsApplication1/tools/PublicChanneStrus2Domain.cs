@@ -10,7 +10,7 @@ namespace WindowsFormsApplication1.tools
 {
     public class PublicChanneStrus2Domain
     {
-        public static PublicChannelData convert(domain.MyStrute.PublicChannel_Strue strute_Data)
+        public static PublicChannelData convert(domain.MyStrute.PublicChannel_Struct strute_Data)
         {
             // The code is rebuilt low byte first: bytes {0x34, 0x12} give 0x12*256+0x34 = 0x1234.
             // Sums above 0x7FFF wrap to negative in the short cast.
@@ -25,9 +25,9 @@ namespace WindowsFormsApplication1.tools
                 ComTxAgc = strute_Data.ComTxAgc
             };
         }
-        public static domain.MyStrute.PublicChannel_Strue convert1(PublicChannelData channelData)
+        public static domain.MyStrute.PublicChannel_Struct convert1(PublicChannelData channelData)
         {
-            domain.MyStrute.PublicChannel_Strue strutData = new domain.MyStrute.PublicChannel_Strue();
+            domain.MyStrute.PublicChannel_Struct strutData = new domain.MyStrute.PublicChannel_Struct();
             strutData.Power = channelData.Power;
             strutData.Sel_cal =  channelData.Sel_cal;
             strutData.ComTxAgc = channelData.ComTxAgc;

@@ -8,7 +8,7 @@ namespace WindowsFormsApplication1.tools
     /// </summary>
     public class TitleStrus2Domain
     {
-        public static TitleData convert(MyStrute.Title_Strue strute_Data)
+        public static TitleData convert(MyStrute.Title_Struct strute_Data)
         {
             TitleData data = new TitleData();
             data.MachineType = Encoding.ASCII.GetString(strute_Data.machineType).TrimEnd('\0');
