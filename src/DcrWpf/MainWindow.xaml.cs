@@ -1654,7 +1654,7 @@ namespace DcrWpf
                         index++;
                         minindex = 0;
                         MyStrute.Channel_Struct _channelData = (MyStrute.Channel_Struct)BytesConverter.BytesToStruct(channelByte.ToArray(), typeof(MyStrute.Channel_Struct));
-                        ChannelData channelData = ChanneStrus2Domain.convert(_channelData);
+                        ChannelData channelData = ChannelStrus2Domain.convert(_channelData);
 
                         if (currentChannel == 97)
                         {
@@ -1853,7 +1853,7 @@ namespace DcrWpf
                         channelByte.AddRange(_bodychannelInfo.data);
                         MyStrute.PublicChannel_Struct data = (MyStrute.PublicChannel_Struct)BytesConverter.BytesToStruct(channelByte.ToArray()
                             , typeof(MyStrute.PublicChannel_Struct));
-                        PublicChannelData data1 = PublicChanneStrus2Domain.convert(data);
+                        PublicChannelData data1 = PublicChannelStrus2Domain.convert(data);
                         Globals.publicChannelData = data1;
                         ChannelData channelData = new ChannelData();
                         channelData.Power = data1.Power;
@@ -2312,7 +2312,7 @@ namespace DcrWpf
                         }));
                         startAddress = Globals.channelAddress_AR[index].startAddress;
                         datas = new MyStrute.Channel_Struct();
-                        datas = ChanneStrus2Domain.convert1(Globals.channelDatas[index], 0);
+                        datas = ChannelStrus2Domain.convert1(Globals.channelDatas[index], 0);
                         object_Bytes = BytesConverter.StructToBytes(datas);
                         member_bytes = new byte[16];
                         Array.Copy(object_Bytes, minindex * 16, member_bytes, 0, 16);
@@ -2334,7 +2334,7 @@ namespace DcrWpf
                             if (Globals.channelAddress_AR[index].ValidAddressBit > 0 && index < 97)
                             {
                                 datas = new MyStrute.Channel_Struct();
-                                datas = ChanneStrus2Domain.convert1(Globals.channelDatas[index], 0);
+                                datas = ChannelStrus2Domain.convert1(Globals.channelDatas[index], 0);
                                 object_Bytes = BytesConverter.StructToBytes(datas);
                                 member_bytes = new byte[16];
                                 Array.Copy(object_Bytes, minindex * 16, member_bytes, 0, 16);
@@ -2376,7 +2376,7 @@ namespace DcrWpf
 
                         startAddress = (uint)(Globals.channelAddress_AR[index].startAddress + 16 * minindex);
                         datas = new MyStrute.Channel_Struct();
-                        datas = ChanneStrus2Domain.convert1(Globals.channelDatas[index], 0);
+                        datas = ChannelStrus2Domain.convert1(Globals.channelDatas[index], 0);
                         object_Bytes = BytesConverter.StructToBytes(datas);
                         member_bytes = new byte[16];
                         Array.Copy(object_Bytes, minindex * 16, member_bytes, 0, 16);
@@ -2478,7 +2478,7 @@ namespace DcrWpf
                         channel.U16_rxUcCode = Globals.publicChannelData.U16_rxUcCode;
                         channel.ComEmgCode = Globals.publicChannelData.ComEmgCode;
                         channel.ComEncypt = Globals.publicChannelData.ComEncypt;
-                        channelstruct = PublicChanneStrus2Domain.convert1(channel);
+                        channelstruct = PublicChannelStrus2Domain.convert1(channel);
                         object_Bytes = BytesConverter.StructToBytes(channelstruct);
                         member_bytes = new byte[16];
                         Array.Copy(object_Bytes, 0, member_bytes, 0, 16);
@@ -2531,7 +2531,7 @@ namespace DcrWpf
                         channel.U16_rxUcCode = Globals.publicChannelData.U16_rxUcCode;
                         channel.ComEmgCode = Globals.publicChannelData.ComEmgCode;
                         channel.ComEncypt = Globals.publicChannelData.ComEncypt;
-                        channelstruct = PublicChanneStrus2Domain.convert1(channel);
+                        channelstruct = PublicChannelStrus2Domain.convert1(channel);
                         object_Bytes = BytesConverter.StructToBytes(channelstruct);
                         member_bytes = new byte[16];
                         Array.Copy(object_Bytes, 0, member_bytes, 0, 16);

@@ -40,10 +40,10 @@ public class ConverterTests
         Assert.Equal("Tower", r.Name);
         Assert.Equal("Seventeen letters", RadioStrus2Domain.convert(RadioStrus2Domain.convert1(new RadioData { Freq = "438.5", Name = "Seventeen letters", nop = "" })).Name);
 
-        var ch = PublicChanneStrus2Domain.convert1(new PublicChannelData { Power = 1, U16_rxUcCode = 0x1234, ComEmgCode = 9 });
+        var ch = PublicChannelStrus2Domain.convert1(new PublicChannelData { Power = 1, U16_rxUcCode = 0x1234, ComEmgCode = 9 });
         Assert.Equal(new byte[] { 0x34, 0x12 }, ch.U16_rxUcCode);
-        Assert.True(new PublicChannelData { Power = 1, U16_rxUcCode = 0x1234, ComEmgCode = 9 }.Equals(PublicChanneStrus2Domain.convert(ch)));
-        Assert.Equal(new byte[] { 0x01, 0x80 }, PublicChanneStrus2Domain.convert1(new PublicChannelData { U16_rxUcCode = unchecked((short)0x8001) }).U16_rxUcCode);
+        Assert.True(new PublicChannelData { Power = 1, U16_rxUcCode = 0x1234, ComEmgCode = 9 }.Equals(PublicChannelStrus2Domain.convert(ch)));
+        Assert.Equal(new byte[] { 0x01, 0x80 }, PublicChannelStrus2Domain.convert1(new PublicChannelData { U16_rxUcCode = unchecked((short)0x8001) }).U16_rxUcCode);
 
         var enc = PublicEnctyStrus2Domain.convert1(new PublicEncty { ComEncryptOn = 1, SelEncryptValid1 = 513 });
         Assert.Equal(new byte[] { 1, 2, 0, 0 }, enc.SelEncryptValid1);
@@ -58,10 +58,10 @@ public class ConverterTests
     public void RadioMemoryRecordsReadBackAsTheyWereWritten()
     {
         var ch = new ChannelData { RxFreq = "438.12500", TxFreq = "", Power = 2, Sel_cal = 3, com = 1, U8_ovie = 1, U8_emgCode = "7", U16_rxUcCode = 513, U_16Name = "Base" };
-        byte[] raw = BytesConverter.StructToBytes(ChanneStrus2Domain.convert1(ch, 0));
+        byte[] raw = BytesConverter.StructToBytes(ChannelStrus2Domain.convert1(ch, 0));
         Assert.Equal(64, raw.Length);
         Assert.Equal(new byte[] { 0x43, 0x81, 0x25, 0x00 }, raw.Take(4));
-        ChannelData back = ChanneStrus2Domain.convert((MyStrute.Channel_Struct)BytesConverter.BytesToStruct(raw, typeof(MyStrute.Channel_Struct)));
+        ChannelData back = ChannelStrus2Domain.convert((MyStrute.Channel_Struct)BytesConverter.BytesToStruct(raw, typeof(MyStrute.Channel_Struct)));
         Assert.Equal(new object[] { "438.12500", "", (byte)2, (byte)3, (byte)1, (byte)0, (byte)1, "7", (short)513, "Base" },
             new object[] { back.RxFreq, back.TxFreq, back.Power, back.Sel_cal, back.com, back.encypt, back.U8_ovie, back.U8_emgCode, back.U16_rxUcCode, back.U_16Name });
 

@@ -8,7 +8,7 @@ using WindowsFormsApplication1.domain;
 
 namespace WindowsFormsApplication1.tools
 {
-    public class ChanneStrus2Domain
+    public class ChannelStrus2Domain
     {
         public static ChannelData convert(MyStrute.Channel_Struct strute_Data)
         {

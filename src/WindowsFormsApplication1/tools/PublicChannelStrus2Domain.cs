@@ -8,7 +8,7 @@ using WindowsFormsApplication1.domain;
 
 namespace WindowsFormsApplication1.tools
 {
-    public class PublicChanneStrus2Domain
+    public class PublicChannelStrus2Domain
     {
         public static PublicChannelData convert(domain.MyStrute.PublicChannel_Struct strute_Data)
         {
