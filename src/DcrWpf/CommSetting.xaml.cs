@@ -15,7 +15,7 @@ using System.Collections.Generic;
 namespace DcrWpf
 {
     /// <summary>
-    /// Interaction logic for commsetting.xaml
+    /// Interaction logic for CommSetting.xaml
     /// </summary>
 	public partial class CommSetting : Window
 	{
