@@ -2547,7 +2547,7 @@ namespace DcrWpf
                             minindex = 0;
                             index++;
                         }
-                        startAddress = (uint)0x900000 + 64 * (uint)index + 16 * (uint)minindex;
+                        startAddress = 0x900000 + 64 * (uint)index + 16 * (uint)minindex;
                         if (!Globals.contactsDatas[index].Name.Equals(""))
                         {
                             MyStrute.Contacts_Struct C1 = new MyStrute.Contacts_Struct();
@@ -2568,7 +2568,7 @@ namespace DcrWpf
                             member_bytes = new byte[16];
                             if (index < 8)
                             {
-                                startAddress = 0x91A000 + (uint)16 * (uint)index;
+                                startAddress = 0x91A000 + 16 * (uint)index;
                                 for (int i = 0; i < 16; i++)
                                 {
                                     for (int j = 0; j < 8; j++)
@@ -2590,7 +2590,7 @@ namespace DcrWpf
                             index--;
                             minindex = 3;
                         }
-                        startAddress = (uint)0x900000 + 64 * (uint)index + 16 * (uint)minindex;
+                        startAddress = 0x900000 + 64 * (uint)index + 16 * (uint)minindex;
                         MyStrute.Contacts_Struct C1 = new MyStrute.Contacts_Struct();
                         C1 = Contacts_Struct2Domain.convert1(Globals.contactsDatas[index]);
                         object_Bytes = BytesConverter.StructToBytes(C1);
@@ -2605,7 +2605,7 @@ namespace DcrWpf
                         index++;
                         if (index < 8)
                         {
-                            startAddress = 0x91A000 + (uint)16 * (uint)index;
+                            startAddress = 0x91A000 + 16 * (uint)index;
                             member_bytes = new byte[16];
                             for (int i = 0; i < 16; i++)
                             {
@@ -2669,7 +2669,7 @@ namespace DcrWpf
                             index--;
                             startAddress--;
                         }
-                        startAddress = 0x91A000 + (uint)16 * (uint)index;
+                        startAddress = 0x91A000 + 16 * (uint)index;
                         member_bytes = new byte[16];
                         for (int i = 0; i < 16; i++)
                         {
@@ -2755,7 +2755,7 @@ namespace DcrWpf
                             minindex = 0;
                             index++;
                         }
-                        startAddress = (uint)0x980000 + 64 * (uint)index + 16 * (uint)minindex;
+                        startAddress = 0x980000 + 64 * (uint)index + 16 * (uint)minindex;
                         if (Globals.groupContactsDatas[index].Attr != 0x21)
                         {
                             MyStrute.GroupContacts_Struct gm = new MyStrute.GroupContacts_Struct();
@@ -2793,7 +2793,7 @@ namespace DcrWpf
                             index--;
                             minindex = 3;
                         }
-                        startAddress = (uint)0x980000 + 64 * (uint)index + 16 * (uint)minindex;
+                        startAddress = 0x980000 + 64 * (uint)index + 16 * (uint)minindex;
                         MyStrute.GroupContacts_Struct gm = new MyStrute.GroupContacts_Struct();
                         gm = GroupContacts_Struct2Domain.convert1(Globals.groupContactsDatas[index]);
                         object_Bytes = BytesConverter.StructToBytes(gm);
@@ -2808,7 +2808,7 @@ namespace DcrWpf
                         index++;
                         if (index < 2)
                         {
-                            startAddress = 0x99A000 + (uint)16 * (uint)index;
+                            startAddress = 0x99A000 + 16 * (uint)index;
                             member_bytes = new byte[16];
                             for (int i = 0; i < 16; i++)
                             {
@@ -2841,7 +2841,7 @@ namespace DcrWpf
                             index--;
                         }
 
-                        startAddress = 0x99A000 + (uint)16 * (uint)index;
+                        startAddress = 0x99A000 + 16 * (uint)index;
                         member_bytes = new byte[16];
                         for (int i = 0; i < 16; i++)
                         {
@@ -2859,7 +2859,7 @@ namespace DcrWpf
                         minindex = 0;
                         if (Globals.groupContactsDataFind.Count > 0)
                         {
-                            startAddress = (uint)0x9C0000 + 8 * (uint)index;
+                            startAddress = 0x9C0000 + 8 * (uint)index;
                             MyStrute.GroupContactsDataFind_Struct c_find = new MyStrute.GroupContactsDataFind_Struct();
                             c_find = GroupContactsDataFind_Struct2Domain.convert1(Globals.groupContactsDataFind[index]);
                             object_Bytes = BytesConverter.StructToBytes(c_find);
@@ -2914,7 +2914,7 @@ namespace DcrWpf
                         index++;
                         if (Globals.groupContactsDataFind.Count > index)
                         {
-                            startAddress = (uint)0x9C0000 + 8 * (uint)index;
+                            startAddress = 0x9C0000 + 8 * (uint)index;
                             MyStrute.GroupContactsDataFind_Struct c_find = new MyStrute.GroupContactsDataFind_Struct();
                             c_find = GroupContactsDataFind_Struct2Domain.convert1(Globals.groupContactsDataFind[index]);
                             object_Bytes = BytesConverter.StructToBytes(c_find);
@@ -2957,7 +2957,7 @@ namespace DcrWpf
                         if (index > 0)
                             index -= 2;
 
-                        startAddress = (uint)0x9C0000 + 8 * (uint)index;
+                        startAddress = 0x9C0000 + 8 * (uint)index;
                         MyStrute.GroupContactsDataFind_Struct c_find = new MyStrute.GroupContactsDataFind_Struct();
                         c_find = GroupContactsDataFind_Struct2Domain.convert1(Globals.groupContactsDataFind[index]);
                         object_Bytes = BytesConverter.StructToBytes(c_find);
@@ -3016,7 +3016,7 @@ namespace DcrWpf
                             index++;
                         }
 
-                        startAddress = (uint)0xA00800 + 256 * (uint)index + 16 * (uint)minindex;
+                        startAddress = 0xA00800 + 256 * (uint)index + 16 * (uint)minindex;
                         if (index < Globals.msgDatas.Count && !"".Equals(Globals.msgDatas[index].Test))
                         {
                             MyStrute.Msg_Struct msg_struct = new MyStrute.Msg_Struct();
@@ -3059,7 +3059,7 @@ namespace DcrWpf
                             minindex = 3;
                         }
 
-                        startAddress = (uint)0xA00800 + 256 * (uint)index + 16 * (uint)minindex;
+                        startAddress = 0xA00800 + 256 * (uint)index + 16 * (uint)minindex;
 
                         MyStrute.Msg_Struct msg_struct1 = new MyStrute.Msg_Struct();
                         msg_struct1 = MsgStrus2Domain.convert1(Globals.msgDatas[index]);
@@ -3078,7 +3078,7 @@ namespace DcrWpf
                             minindex = 0;
                             index++;
                         }
-                        startAddress = (uint)0xE00000 + 64 * (uint)index + 16 * (uint)minindex;
+                        startAddress = 0xE00000 + 64 * (uint)index + 16 * (uint)minindex;
                         if (!Globals.enctyDatas1[index].EmgData.Equals(""))
                         {
                             MyStrute.Encryption_Struct emm = new MyStrute.Encryption_Struct();
@@ -3115,7 +3115,7 @@ namespace DcrWpf
                             index--;
                             minindex = 3;
                         }
-                        startAddress = (uint)0xE00000 + 64 * (uint)index + 16 * (uint)(minindex - 1);
+                        startAddress = 0xE00000 + 64 * (uint)index + 16 * (uint)(minindex - 1);
                         MyStrute.Encryption_Struct emm = new MyStrute.Encryption_Struct();
                         emm = EncryptionStrus2Domain.convert1(Globals.enctyDatas1[index]);
                         object_Bytes = BytesConverter.StructToBytes(emm);
@@ -3656,9 +3656,9 @@ namespace DcrWpf
 
                 for (byte i = 0; i < 32; i++)
                 {
-                    if (!Globals.enctyDatas1[(int)i].EmgData.Equals("") && Globals.publicEncty.EncryptKind == 0)
+                    if (!Globals.enctyDatas1[i].EmgData.Equals("") && Globals.publicEncty.EncryptKind == 0)
                     {
-                        StringYesOrNo stringYesOrNo = new StringYesOrNo(i + "", Globals.enctyDatas1[(int)i].Name);
+                        StringYesOrNo stringYesOrNo = new StringYesOrNo(i + "", Globals.enctyDatas1[i].Name);
                         totalEnctyDataSource.Add(stringYesOrNo);
                     }
                 }

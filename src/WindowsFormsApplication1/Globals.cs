@@ -229,7 +229,7 @@ namespace WindowsFormsApplication1
                 {
                     temp = new domain.GroupContactsDataFind();
                     temp.NumData = group.Id;
-                    temp.Addr = (int)addr;
+                    temp.Addr = addr;
                     Globals.groupContactsDataFind.Add(temp);
                     addr++;
                     temp = null;
