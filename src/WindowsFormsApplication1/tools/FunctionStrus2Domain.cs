@@ -177,34 +177,34 @@ namespace WindowsFormsApplication1.tools
             data.PcTimeCheck =(byte)(true? 1:0);
             data.Nop = new byte[13];
             data.OutMic = strute_Data.OutMic;
-            byte[] ownidd = new byte[3];
+            byte[] ownIdBytes = new byte[3];
             byte[] ids = BytesConverter.strToToHexByte(strute_Data.OwnId, 1);
             if (ids.Length > 3)
-                Array.Copy(ids, 0, ownidd, 0, 3);
+                Array.Copy(ids, 0, ownIdBytes, 0, 3);
             else
                 {
                 if (ids.Length == 1)
                     {
-                    ownidd[0] = 0;
-                    ownidd[1] = 0;
-                    ownidd[2] = ids[0];
+                    ownIdBytes[0] = 0;
+                    ownIdBytes[1] = 0;
+                    ownIdBytes[2] = ids[0];
                     }
                 if (ids.Length == 2)
                     {
-                    ownidd[0] = 0;
-                    ownidd[1] = ids[0];
-                    ownidd[2] = ids[1];
+                    ownIdBytes[0] = 0;
+                    ownIdBytes[1] = ids[0];
+                    ownIdBytes[2] = ids[1];
                     }
                 if (ids.Length == 3)
                     {
-                    ownidd[0] = ids[0];
-                    ownidd[1] = ids[1];
-                    ownidd[2] = ids[2];
+                    ownIdBytes[0] = ids[0];
+                    ownIdBytes[1] = ids[1];
+                    ownIdBytes[2] = ids[2];
                     }
 
                 }
            
-            data.OwnId = ownidd;
+            data.OwnId = ownIdBytes;
             byte[] ownName = System.Text.Encoding.Unicode.GetBytes(strute_Data.OwnName);
             byte[] ownNa = new byte[12];
             if (ownName.Length > 12)
