@@ -2311,7 +2311,6 @@ namespace DcrWpf
                             }
                         }));
                         startAddress = Globals.channelAddress_AR[index].startAddress;
-                        datas = new MyStrute.Channel_Struct();
                         datas = ChannelStrus2Domain.convert1(Globals.channelDatas[index], 0);
                         object_Bytes = BytesConverter.StructToBytes(datas);
                         member_bytes = new byte[16];
@@ -2333,7 +2332,6 @@ namespace DcrWpf
                             startAddress = (uint)(Globals.channelAddress_AR[index].startAddress + 16 * minindex);
                             if (Globals.channelAddress_AR[index].ValidAddressBit > 0 && index < 97)
                             {
-                                datas = new MyStrute.Channel_Struct();
                                 datas = ChannelStrus2Domain.convert1(Globals.channelDatas[index], 0);
                                 object_Bytes = BytesConverter.StructToBytes(datas);
                                 member_bytes = new byte[16];
@@ -2375,7 +2373,6 @@ namespace DcrWpf
                         }
 
                         startAddress = (uint)(Globals.channelAddress_AR[index].startAddress + 16 * minindex);
-                        datas = new MyStrute.Channel_Struct();
                         datas = ChannelStrus2Domain.convert1(Globals.channelDatas[index], 0);
                         object_Bytes = BytesConverter.StructToBytes(datas);
                         member_bytes = new byte[16];
@@ -2414,8 +2411,7 @@ namespace DcrWpf
                         minindex = 0;
                         index = 0;
                         startAddress = 0x880000;
-                        MyStrute.Function_Struct function_Struct = new MyStrute.Function_Struct();
-                        function_Struct = FunctionStrus2Domain.convert1(Globals.functionData);
+                        MyStrute.Function_Struct function_Struct = FunctionStrus2Domain.convert1(Globals.functionData);
                         object_Bytes = BytesConverter.StructToBytes(function_Struct);
                         member_bytes = new byte[16];
                         Array.Copy(object_Bytes, index * 16, member_bytes, 0, 16);
@@ -2457,8 +2453,7 @@ namespace DcrWpf
                         startAddress += 16;
                         if (index < 0x8)
                         {
-                            MyStrute.Function_Struct function_Struct = new MyStrute.Function_Struct();
-                            function_Struct = FunctionStrus2Domain.convert1(Globals.functionData);
+                            MyStrute.Function_Struct function_Struct = FunctionStrus2Domain.convert1(Globals.functionData);
                             object_Bytes = BytesConverter.StructToBytes(function_Struct);
                             member_bytes = new byte[16];
                             Array.Copy(object_Bytes, index * 16, member_bytes, 0, 16);
@@ -2494,8 +2489,7 @@ namespace DcrWpf
                             startAddress -= 16;
                         }
 
-                        MyStrute.Function_Struct function_Struct = new MyStrute.Function_Struct();
-                        function_Struct = FunctionStrus2Domain.convert1(Globals.functionData);
+                        MyStrute.Function_Struct function_Struct = FunctionStrus2Domain.convert1(Globals.functionData);
                         object_Bytes = BytesConverter.StructToBytes(function_Struct);
                         member_bytes = new byte[16];
                         Array.Copy(object_Bytes, index * 16, member_bytes, 0, 16);
@@ -2509,8 +2503,7 @@ namespace DcrWpf
                         index = 0;
                         minindex = 0;
                         startAddress = 0x900000;
-                        MyStrute.Contacts_Struct C1 = new MyStrute.Contacts_Struct();
-                        C1 = Contacts_Struct2Domain.convert1(Globals.contactsDatas[0]);
+                        MyStrute.Contacts_Struct C1 = Contacts_Struct2Domain.convert1(Globals.contactsDatas[0]);
                         object_Bytes = BytesConverter.StructToBytes(C1);
                         member_bytes = new byte[16];
                         Array.Copy(object_Bytes, minindex * 16, member_bytes, 0, 16);
@@ -2550,8 +2543,7 @@ namespace DcrWpf
                         startAddress = 0x900000 + 64 * (uint)index + 16 * (uint)minindex;
                         if (!Globals.contactsDatas[index].Name.Equals(""))
                         {
-                            MyStrute.Contacts_Struct C1 = new MyStrute.Contacts_Struct();
-                            C1 = Contacts_Struct2Domain.convert1(Globals.contactsDatas[index]);
+                            MyStrute.Contacts_Struct C1 = Contacts_Struct2Domain.convert1(Globals.contactsDatas[index]);
                             object_Bytes = BytesConverter.StructToBytes(C1);
                             member_bytes = new byte[16];
                             Array.Copy(object_Bytes, minindex * 16, member_bytes, 0, 16);
@@ -2591,8 +2583,7 @@ namespace DcrWpf
                             minindex = 3;
                         }
                         startAddress = 0x900000 + 64 * (uint)index + 16 * (uint)minindex;
-                        MyStrute.Contacts_Struct C1 = new MyStrute.Contacts_Struct();
-                        C1 = Contacts_Struct2Domain.convert1(Globals.contactsDatas[index]);
+                        MyStrute.Contacts_Struct C1 = Contacts_Struct2Domain.convert1(Globals.contactsDatas[index]);
                         object_Bytes = BytesConverter.StructToBytes(C1);
                         member_bytes = new byte[16];
                         Array.Copy(object_Bytes, minindex * 16, member_bytes, 0, 16);
@@ -2631,8 +2622,7 @@ namespace DcrWpf
                                 index = 0;
                                 minindex = 0;
                                 startAddress = 0x980000;
-                                MyStrute.GroupContacts_Struct gm = new MyStrute.GroupContacts_Struct();
-                                gm = GroupContacts_Struct2Domain.convert1(Globals.groupContactsDatas[index]);
+                                MyStrute.GroupContacts_Struct gm = GroupContacts_Struct2Domain.convert1(Globals.groupContactsDatas[index]);
                                 object_Bytes = BytesConverter.StructToBytes(gm);
                                 member_bytes = new byte[16];
                                 Array.Copy(object_Bytes, index * 64 + minindex * 16, member_bytes, 0, 16);
@@ -2642,8 +2632,7 @@ namespace DcrWpf
                             }
 
 
-                            MyStrute.ContactsDataFind_Struct c_find = new MyStrute.ContactsDataFind_Struct();
-                            c_find = ContactsDataFind_Struct2Domain.convert1(Globals.contactsDataFinds[index]);
+                            MyStrute.ContactsDataFind_Struct c_find = ContactsDataFind_Struct2Domain.convert1(Globals.contactsDataFinds[index]);
                             object_Bytes = BytesConverter.StructToBytes(c_find);
                             index++;
                             byte[] object_Bytes1 = new byte[8];
@@ -2687,8 +2676,7 @@ namespace DcrWpf
                         if (Globals.contactsDataFinds.Count > index)
                         {
                             startAddress = 0x940000 + 8 * (uint)index;
-                            MyStrute.ContactsDataFind_Struct c_find = new MyStrute.ContactsDataFind_Struct();
-                            c_find = ContactsDataFind_Struct2Domain.convert1(Globals.contactsDataFinds[index]);
+                            MyStrute.ContactsDataFind_Struct c_find = ContactsDataFind_Struct2Domain.convert1(Globals.contactsDataFinds[index]);
                             object_Bytes = BytesConverter.StructToBytes(c_find);
                             index++;
                             byte[] object_Bytes1 = new byte[8];
@@ -2713,8 +2701,7 @@ namespace DcrWpf
                             index = 0;
                             minindex = 0;
                             startAddress = 0x980000;
-                            MyStrute.GroupContacts_Struct gm = new MyStrute.GroupContacts_Struct();
-                            gm = GroupContacts_Struct2Domain.convert1(Globals.groupContactsDatas[index]);
+                            MyStrute.GroupContacts_Struct gm = GroupContacts_Struct2Domain.convert1(Globals.groupContactsDatas[index]);
                             object_Bytes = BytesConverter.StructToBytes(gm);
                             member_bytes = new byte[16];
                             Array.Copy(object_Bytes, index * 64 + minindex * 16, member_bytes, 0, 16);
@@ -2729,8 +2716,7 @@ namespace DcrWpf
                         if (index > 0)
                             index -= 2;
                         startAddress = 0x940000 + 8 * (uint)index;
-                        MyStrute.ContactsDataFind_Struct c_find = new MyStrute.ContactsDataFind_Struct();
-                        c_find = ContactsDataFind_Struct2Domain.convert1(Globals.contactsDataFinds[index]);
+                        MyStrute.ContactsDataFind_Struct c_find = ContactsDataFind_Struct2Domain.convert1(Globals.contactsDataFinds[index]);
                         object_Bytes = BytesConverter.StructToBytes(c_find);
                         byte[] object_Bytes1 = new byte[8];
                         // 增量为8
@@ -2758,8 +2744,7 @@ namespace DcrWpf
                         startAddress = 0x980000 + 64 * (uint)index + 16 * (uint)minindex;
                         if (Globals.groupContactsDatas[index].Attr != 0x21)
                         {
-                            MyStrute.GroupContacts_Struct gm = new MyStrute.GroupContacts_Struct();
-                            gm = GroupContacts_Struct2Domain.convert1(Globals.groupContactsDatas[index]);
+                            MyStrute.GroupContacts_Struct gm = GroupContacts_Struct2Domain.convert1(Globals.groupContactsDatas[index]);
                             object_Bytes = BytesConverter.StructToBytes(gm);
                             member_bytes = new byte[16];
                             Array.Copy(object_Bytes, minindex * 16, member_bytes, 0, 16);
@@ -2794,8 +2779,7 @@ namespace DcrWpf
                             minindex = 3;
                         }
                         startAddress = 0x980000 + 64 * (uint)index + 16 * (uint)minindex;
-                        MyStrute.GroupContacts_Struct gm = new MyStrute.GroupContacts_Struct();
-                        gm = GroupContacts_Struct2Domain.convert1(Globals.groupContactsDatas[index]);
+                        MyStrute.GroupContacts_Struct gm = GroupContacts_Struct2Domain.convert1(Globals.groupContactsDatas[index]);
                         object_Bytes = BytesConverter.StructToBytes(gm);
                         member_bytes = new byte[16];
                         Array.Copy(object_Bytes, minindex * 16, member_bytes, 0, 16);
@@ -2826,8 +2810,7 @@ namespace DcrWpf
                             minindex = 0;
                             startAddress = 0x99A020;
                             member_bytes = new byte[16];
-                            MyStrute.ReceGroup_Struct r = new MyStrute.ReceGroup_Struct();
-                            r = ReceGroup2Domain.convert1(Globals.receGroups);
+                            MyStrute.ReceGroup_Struct r = ReceGroup2Domain.convert1(Globals.receGroups);
                             member_bytes = BytesConverter.StructToBytes(r);
                             buffer.Clear();
                             writeData_byTimer(writeData16(startAddress, member_bytes, 16));
@@ -2860,8 +2843,7 @@ namespace DcrWpf
                         if (Globals.groupContactsDataFind.Count > 0)
                         {
                             startAddress = 0x9C0000 + 8 * (uint)index;
-                            MyStrute.GroupContactsDataFind_Struct c_find = new MyStrute.GroupContactsDataFind_Struct();
-                            c_find = GroupContactsDataFind_Struct2Domain.convert1(Globals.groupContactsDataFind[index]);
+                            MyStrute.GroupContactsDataFind_Struct c_find = GroupContactsDataFind_Struct2Domain.convert1(Globals.groupContactsDataFind[index]);
                             object_Bytes = BytesConverter.StructToBytes(c_find);
                             index++;
                             byte[] object_Bytes1 = new byte[8];
@@ -2902,8 +2884,7 @@ namespace DcrWpf
                         minindex = 0;
                         startAddress = 0x99A020;
                         member_bytes = new byte[16];
-                        MyStrute.ReceGroup_Struct r = new MyStrute.ReceGroup_Struct();
-                        r = ReceGroup2Domain.convert1(Globals.receGroups);
+                        MyStrute.ReceGroup_Struct r = ReceGroup2Domain.convert1(Globals.receGroups);
                         member_bytes = BytesConverter.StructToBytes(r);
                         buffer.Clear();
                         writeData_byTimer(writeData16(startAddress, member_bytes, 16));
@@ -2915,8 +2896,7 @@ namespace DcrWpf
                         if (Globals.groupContactsDataFind.Count > index)
                         {
                             startAddress = 0x9C0000 + 8 * (uint)index;
-                            MyStrute.GroupContactsDataFind_Struct c_find = new MyStrute.GroupContactsDataFind_Struct();
-                            c_find = GroupContactsDataFind_Struct2Domain.convert1(Globals.groupContactsDataFind[index]);
+                            MyStrute.GroupContactsDataFind_Struct c_find = GroupContactsDataFind_Struct2Domain.convert1(Globals.groupContactsDataFind[index]);
                             object_Bytes = BytesConverter.StructToBytes(c_find);
                             byte[] object_Bytes1 = new byte[8];
                             index++;
@@ -2958,8 +2938,7 @@ namespace DcrWpf
                             index -= 2;
 
                         startAddress = 0x9C0000 + 8 * (uint)index;
-                        MyStrute.GroupContactsDataFind_Struct c_find = new MyStrute.GroupContactsDataFind_Struct();
-                        c_find = GroupContactsDataFind_Struct2Domain.convert1(Globals.groupContactsDataFind[index]);
+                        MyStrute.GroupContactsDataFind_Struct c_find = GroupContactsDataFind_Struct2Domain.convert1(Globals.groupContactsDataFind[index]);
                         object_Bytes = BytesConverter.StructToBytes(c_find);
                         byte[] object_Bytes1 = new byte[8];
                         index++;
@@ -2983,8 +2962,7 @@ namespace DcrWpf
                         index = 0;
                         startAddress = 0xA00800;
 
-                        MyStrute.Msg_Struct msg_struct = new MyStrute.Msg_Struct();
-                        msg_struct = MsgStrus2Domain.convert1(Globals.msgDatas[index]);
+                        MyStrute.Msg_Struct msg_struct = MsgStrus2Domain.convert1(Globals.msgDatas[index]);
                         object_Bytes = BytesConverter.StructToBytes(msg_struct);
                         member_bytes = new byte[16];
                         Array.Copy(object_Bytes, minindex * 16, member_bytes, 0, 16);
@@ -3019,8 +2997,7 @@ namespace DcrWpf
                         startAddress = 0xA00800 + 256 * (uint)index + 16 * (uint)minindex;
                         if (index < Globals.msgDatas.Count && !"".Equals(Globals.msgDatas[index].Test))
                         {
-                            MyStrute.Msg_Struct msg_struct = new MyStrute.Msg_Struct();
-                            msg_struct = MsgStrus2Domain.convert1(Globals.msgDatas[index]);
+                            MyStrute.Msg_Struct msg_struct = MsgStrus2Domain.convert1(Globals.msgDatas[index]);
                             object_Bytes = BytesConverter.StructToBytes(msg_struct);
                             member_bytes = new byte[16];
                             Array.Copy(object_Bytes, minindex * 16, member_bytes, 0, 16);
@@ -3038,8 +3015,7 @@ namespace DcrWpf
 
                             startAddress = 0xE00000;
 
-                            MyStrute.Encryption_Struct emm = new MyStrute.Encryption_Struct();
-                            emm = EncryptionStrus2Domain.convert1(Globals.enctyDatas1[0]);
+                            MyStrute.Encryption_Struct emm = EncryptionStrus2Domain.convert1(Globals.enctyDatas1[0]);
                             object_Bytes = BytesConverter.StructToBytes(emm);
                             member_bytes = new byte[16];
                             Array.Copy(object_Bytes, index * 16, member_bytes, 0, 16);
@@ -3061,8 +3037,7 @@ namespace DcrWpf
 
                         startAddress = 0xA00800 + 256 * (uint)index + 16 * (uint)minindex;
 
-                        MyStrute.Msg_Struct msg_struct1 = new MyStrute.Msg_Struct();
-                        msg_struct1 = MsgStrus2Domain.convert1(Globals.msgDatas[index]);
+                        MyStrute.Msg_Struct msg_struct1 = MsgStrus2Domain.convert1(Globals.msgDatas[index]);
                         object_Bytes = BytesConverter.StructToBytes(msg_struct1);
                         member_bytes = new byte[16];
                         Array.Copy(object_Bytes, minindex * 16, member_bytes, 0, 16);
@@ -3081,8 +3056,7 @@ namespace DcrWpf
                         startAddress = 0xE00000 + 64 * (uint)index + 16 * (uint)minindex;
                         if (!Globals.enctyDatas1[index].EmgData.Equals(""))
                         {
-                            MyStrute.Encryption_Struct emm = new MyStrute.Encryption_Struct();
-                            emm = EncryptionStrus2Domain.convert1(Globals.enctyDatas1[index]);
+                            MyStrute.Encryption_Struct emm = EncryptionStrus2Domain.convert1(Globals.enctyDatas1[index]);
                             object_Bytes = BytesConverter.StructToBytes(emm);
                             member_bytes = new byte[16];
                             Array.Copy(object_Bytes, minindex * 16, member_bytes, 0, 16);
@@ -3097,8 +3071,7 @@ namespace DcrWpf
                             index = 0;
                             startAddress = 0xE01000;
 
-                            MyStrute.PublicEncty_Struct publicEnctyStruct = new MyStrute.PublicEncty_Struct();
-                            publicEnctyStruct = PublicEnctyStrus2Domain.convert1(Globals.publicEncty);
+                            MyStrute.PublicEncty_Struct publicEnctyStruct = PublicEnctyStrus2Domain.convert1(Globals.publicEncty);
                             object_Bytes = BytesConverter.StructToBytes(publicEnctyStruct);
 
                             buffer.Clear();
@@ -3116,8 +3089,7 @@ namespace DcrWpf
                             minindex = 3;
                         }
                         startAddress = 0xE00000 + 64 * (uint)index + 16 * (uint)(minindex - 1);
-                        MyStrute.Encryption_Struct emm = new MyStrute.Encryption_Struct();
-                        emm = EncryptionStrus2Domain.convert1(Globals.enctyDatas1[index]);
+                        MyStrute.Encryption_Struct emm = EncryptionStrus2Domain.convert1(Globals.enctyDatas1[index]);
                         object_Bytes = BytesConverter.StructToBytes(emm);
                         member_bytes = new byte[16];
                         Array.Copy(object_Bytes, minindex * 16, member_bytes, 0, 16);
