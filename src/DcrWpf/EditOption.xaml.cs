@@ -18,7 +18,7 @@ using DcrWpf.tools;
 
 namespace DcrWpf {
     /// <summary>
-    /// editOption.xaml の相互作用ロジック
+    /// EditOption.xaml の相互作用ロジック
     /// </summary>
     public partial class EditOption : Window {
         /// <summary>
